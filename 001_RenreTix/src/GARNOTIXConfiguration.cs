@@ -67,15 +67,15 @@ namespace RenreTix
         /// <param name="firstResponse">Gets the first response</param>
         /// <param name="parsedResponse">Gets the Parsed response</param>
         /// <returns>Returns true if the response was received successfully</returns>
-        public bool GetCompleteResponse(string command, ArrayList data, int delayTime, ref byte[] firstResponse, ref ArrayList parsedResponse)
+        public bool GetCompleteResponse(string command, ArrayList data, int delayTime, out byte[] firstResponse, out ArrayList parsedResponse)
         {
-                try
-                {
-                    // Results are reset on every call, so a failed call never hands back values
-                    // from the previous one.
-                    _isGotResponseSuccessfully = false;
+                // Results are reset on every call, so a failed call never hands back values
+                // from the previous one.
                 firstResponse = new byte[0];               
                 parsedResponse = new ArrayList();
+                try
+                {
+                    _isGotResponseSuccessfully = false;
                 if (!_isPortOpened)
                     {
                         OpenPort();                        

@@ -115,4 +115,13 @@ namespace RenreTix
         Get,
         Set
     }
+
+    /// <summary>
+    /// A spooler Bidi request: the action to send and the schema it is sent for.
+    /// </summary>
+    internal class BidiCommand
+    {
+        public BidiAction Action { get; set; }
+        public string SchemaName { get; set; }
+    }
 }

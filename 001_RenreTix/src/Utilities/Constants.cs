@@ -980,6 +980,31 @@ namespace RenreTix.Utilities
         /// </summary>
         public const string GetBidiResponse = "0x1018";
 
+        /// <summary>
+        /// The commands whose replies GARNOTIXResponseParser reads field by field.
+        /// </summary>
+        public const string BPSReadyCommand = BPSInit;
+        public const string GetHostNameCommand = GetHostName;
+        public const string GetEthDHCPCommand = GetEthDHCP;
+        public const string GetEthSettingsCommand = GetEthSettings;
+        public const string GetPrinterPortNameCommand = GetPrinterPortName;
+        public const string GetWiFiScanListCommand = GetSSIDs;
+        public const string GetEthCableStatusCommand = GetEthCableStatus;
+        public const string GetWiFiStatusCommand = GetWiFiStatus;
+        public const string GetEthStatusCommand = GetEthStatus;
+        public const string GetWiFiDirectStateCommand = GetWiFiDirectState;
+        public const string GetBluetoothStateCommand = GetBluetoothState;
+        public const string GetWiFiConnectedDetailsCommand = GetWiFiSettings;
+        public const string GetWiFiIPCommand = GetWiFiIp;
+        public const string GetEthMacCommand = GetEthMac;
+        public const string GetWiFiMacCommand = GetWiFiMac;
+        public const string GetDNSServersCommand = GetEthDnsServers;
+        public const string GetQuickStartSettingsCommand = GetWiFiDirectSettings;
+        public const string GetBlueToothNameCommand = GetBluetoothName;
+        public const string GetBluetoothDiscoverCommand = GetBluetoothDiscover;
+        public const string GetBlueToothEncryptionCommand = GetBluetoothEncryption;
+        public const string GetBlueToothPINCommand = GetBluetoothPIN;
+
         #endregion constant strings for Commands .
 
         #region set color
@@ -2495,6 +2520,11 @@ namespace RenreTix.Utilities
         /// Zero integer.
         /// </summary>
         public static int Zero = 0;
+
+        /// <summary>
+        /// Zero as a constant, for byte offsets and comparisons.
+        /// </summary>
+        public const int ZERO = 0;
         /// <summary>
         /// "Hyphen"
         /// </summary>
