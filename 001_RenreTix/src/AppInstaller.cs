@@ -42,16 +42,25 @@ namespace RenreTix
         }
 
         /// <summary>
-        /// Runs msiexec with the given arguments and waits for it to end.
+        /// Runs msiexec with the given arguments and waits for it to end. A msiexec that cannot be
+        /// started is logged and counts as a failed install.
         /// </summary>
         private static bool RunMsiexec(string arguments)
         {
             GARNOTIXLog.WriteLogMsg("AppInstaller: " + Constants.Msiexec + " " + arguments);
-            using (var process = Process.Start(new ProcessStartInfo(Constants.Msiexec, arguments) { UseShellExecute = false, CreateNoWindow = true }))
+            try
             {
-                process.WaitForExit();
-                GARNOTIXLog.WriteLogMsg("AppInstaller: exit code " + process.ExitCode);
-                return process.ExitCode == 0;
+                using (var process = Process.Start(new ProcessStartInfo(Constants.Msiexec, arguments) { UseShellExecute = false, CreateNoWindow = true }))
+                {
+                    process.WaitForExit();
+                    GARNOTIXLog.WriteLogMsg("AppInstaller: exit code " + process.ExitCode);
+                    return process.ExitCode == 0;
+                }
+            }
+            catch (Exception exception)
+            {
+                GARNOTIXLog.WriteErrorLog(exception);
+                return false;
             }
         }
     }

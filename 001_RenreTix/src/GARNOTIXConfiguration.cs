@@ -231,11 +231,10 @@ namespace RenreTix
                         {
                                 GARNOTIXDataProvider.IsErrorOccured = false;
                                 var span = endTime.Subtract(DateTime.Now);
-                                // TimeSpan.Seconds is only the seconds part of the span, from -59
-                                // to 59, not its total length. With 2 minutes 10 seconds left this
-                                // stores 10. The value goes negative once the deadline has passed,
-                                // so it is clamped to 0 below.
-                                RemainingTime = Int32.Parse(span.Seconds.ToString(CultureInfo.InvariantCulture));
+                                // The whole time left in seconds: with 2 minutes 10 seconds left
+                                // this stores 130. The value goes negative once the deadline has
+                                // passed, so it is clamped to 0 below.
+                                RemainingTime = (int)span.TotalSeconds;
                                 if (RemainingTime < 0)
                                 {
                                     RemainingTime = 0;
@@ -254,7 +253,7 @@ namespace RenreTix
                                 {
                                     GARNOTIXDataProvider.IsErrorOccured = false;
                                     var span = endTime.Subtract(DateTime.Now);
-                                    RemainingTime = Int32.Parse(span.Seconds.ToString(CultureInfo.InvariantCulture));
+                                    RemainingTime = (int)span.TotalSeconds;
                                     if (RemainingTime < 0)
                                     {
                                         RemainingTime = 0;
@@ -281,7 +280,7 @@ namespace RenreTix
                         }
                     }
                     var endspan = endTime.Subtract(DateTime.Now);
-                    RemainingTime = Int32.Parse(endspan.Seconds.ToString(CultureInfo.InvariantCulture));
+                    RemainingTime = (int)endspan.TotalSeconds;
                     if (RemainingTime < 0)
                     {
                         RemainingTime = 0;

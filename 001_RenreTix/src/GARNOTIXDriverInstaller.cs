@@ -210,7 +210,7 @@ namespace RenreTix
         }
 
         /// <summary>
-        /// AddPrinter
+        /// AddPrinter. A failure is logged and passed on, so the add-printer workflow can report it.
         /// </summary>
         /// <param name="printerName"></param>
         public  void AddPrinter(string printerName)
@@ -222,6 +222,7 @@ namespace RenreTix
             catch (Exception ex)
             {
                 GARNOTIXLog.WriteErrorLog(ex);
+                throw;
             }
         }
 

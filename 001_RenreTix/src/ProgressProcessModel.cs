@@ -674,9 +674,10 @@ namespace RenreTix
                         case "PCConfigConnectWiFiWF":
                             ProgressStateModel.PCConfigConnectWiFiWFState();
                             PCConfigConnectWiFiWorkFlow();
-                            // After a connect attempt the counter goes straight to the end state,
+                            // After a connect attempt the counter goes straight past the end state,
                             // so this workflow runs its single step only once.
                             Current = Constants.PCConfigConnectWiFiWFStates["PCConfigConnectWiFiWFEnds"];
+                            Current++;
                             break;
                         case "PCConfigGeneralSettingsWF":
                             ProgressStateModel.PCConfigGeneralSettingsWFState();
@@ -1283,7 +1284,7 @@ namespace RenreTix
                 {
                     DateTime timeReferenceStage = DateTime.Now;
 
-                    DateTime endTime = DateTime.Now.AddSeconds(delayTime);
+                    DateTime endTime = DateTime.Now.AddMilliseconds(delayTime);
                     Thread.Sleep(sleepTime);
 
                     do
@@ -1914,20 +1915,18 @@ namespace RenreTix
                             }
                         }
 
-                        // This check is nested inside the block for the settings state, so the DNS
-                        // block runs only when both state table entries hold the same value. The
-                        // end state used below comes from the network-settings table, not from the
-                        // apply table.
-                        if (Current == Constants.PCConfigNetworkSettingsApplyButtonWFStates["ProcessSetDNSServersForPCConfigNetworkSettingsApplyButton"])
-                        {
-                            GARNOTIXLog.WriteLogMsg("inside ProcessSetDNSServers");
+                    }
 
-                            if (ProcessSetDNSServers(GARNOTIXDataProvider.PCPrimaryDNSServer, GARNOTIXDataProvider.PCSecondaryDNSServer))
-                            {
-                                ProcessGetDNSServers();
-                            }
-                            Current = Constants.PCConfigNetworkSettingsWFStates["PCConfigNetworkSettingsApplyButtonWFEnds"];
+                    // The DNS servers are written on the next step, which then ends the workflow.
+                    if (Current == Constants.PCConfigNetworkSettingsApplyButtonWFStates["ProcessSetDNSServersForPCConfigNetworkSettingsApplyButton"])
+                    {
+                        GARNOTIXLog.WriteLogMsg("inside ProcessSetDNSServers");
+
+                        if (ProcessSetDNSServers(GARNOTIXDataProvider.PCPrimaryDNSServer, GARNOTIXDataProvider.PCSecondaryDNSServer))
+                        {
+                            ProcessGetDNSServers();
                         }
+                        Current = Constants.PCConfigNetworkSettingsApplyButtonWFStates["PCConfigNetworkSettingsApplyButtonWFEnds"];
                     }
                 }
                 catch (Exception exception)
@@ -2276,7 +2275,7 @@ namespace RenreTix
                         ProcessGetHostName();
                         // The port name shown on this page is built from the printer-name
                         // constant, an underscore, and the card's host name.
-                        GARNOTIXDataProvider.PrinterPortName = Constants.PrinterName + "_" + GARNOTIXDataProvider.PCHostName;
+                        GARNOTIXDataProvider.PrinterPortName = Constants.PrinterName + "_" + GARNOTIXDataProvider.GARNOTIXHostName;
                     }
 
                     if ((Current == Constants.PCConfigGeneralSettingsWFStates["ProcessGetWiFiMACPCConfigForGeneralSettings"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi"))
@@ -2853,7 +2852,7 @@ namespace RenreTix
                             // Older cards without command 0x0036 use the host name as the port
                             // name.
                             _isGotPrinterPortName = ProcessGetHostName();
-                            GARNOTIXDataProvider.PrinterPortName = GARNOTIXDataProvider.PCHostName;
+                            GARNOTIXDataProvider.PrinterPortName = GARNOTIXDataProvider.GARNOTIXHostName;
                         }
                     }
 
@@ -3085,6 +3084,12 @@ namespace RenreTix
             /// </summary>
             private void SetWiFiSettingsDataToBPS()
             {
+                // The init reply fills the SKU model and firmware version read by the later steps.
+                if (Current == Constants.WiFiDriverWFStates[Constants.SetWiFiSettingsDataToBPSStarts])
+                {
+                    ProcessGetBPSInit();
+                }
+
                 if (Current == Constants.WiFiDriverWFStates[Constants.ProcessSetEthernetStatusWiFi])
                 {
                     if (GARNOTIXDataProvider.SKUModel.Contains("Ethernet"))
@@ -3669,6 +3674,7 @@ namespace RenreTix
             }
 
             /// <summary>
+            /// A card that booted in serial-debug mode, not normally, gets the normal-mode message.
             /// Boot mode "1" under PC Config first sets the safe-mode message, but the next block
             /// replaces it with the normal-mode message, so in that case the normal-mode text is
             /// what remains.
@@ -3691,7 +3697,7 @@ namespace RenreTix
                     CurrentInformationMessage = Constants.UnableToBootInSafeModeInformation;
                 }
 
-                if (isSafeModeBoot || (GARNOTIXDataProvider.BootMode == Constants.Normal))
+                if (isSafeModeBoot || (GARNOTIXDataProvider.BootMode == Constants.SerialDebug))
                 {
                     CurrentStatus = Constants.UnableToBootInNormalMode;
                     CurrentInformationMessage = Constants.UnableToBootInNormalModeInformation;
@@ -3793,7 +3799,7 @@ namespace RenreTix
                         else
                         {
                             _isGotPrinterPortName = ProcessGetHostName();
-                            GARNOTIXDataProvider.PrinterPortName = GARNOTIXDataProvider.PCHostName;
+                            GARNOTIXDataProvider.PrinterPortName = GARNOTIXDataProvider.GARNOTIXHostName;
                         }
                     }
 
@@ -3901,6 +3907,12 @@ namespace RenreTix
             {
                 try
                 {
+                    // The init reply fills the SKU model and firmware version read by the later
+                    // steps; it shares its state with the first of them, so it comes first.
+                    if (Current == Constants.EthernetDriverWFStates[Constants.SetEthernetSettingsDataToBPSStarts])
+                    {
+                        ProcessGetBPSInit();
+                    }
                     if (Current == Constants.EthernetDriverWFStates[Constants.ProcessSetWiFiStatusEthernet])
                     {
                         if (GARNOTIXDataProvider.SKUModel.Contains("WiFi"))
@@ -4388,6 +4400,8 @@ namespace RenreTix
                     if (Current == Constants.WiFiScanlistWFStates[Constants.ProcessSetEthernetStatusWiFiScan])
                     {
                         GARNOTIXLog.WriteLogMsg("WiFiScanListWorkFlow:Started.");
+                        // The init reply fills the SKU model and firmware version read below.
+                        ProcessGetBPSInit();
                         if (GARNOTIXDataProvider.SKUModel.Contains("Ethernet"))
                         {
                             ProcessSetEthernetStatus(false);

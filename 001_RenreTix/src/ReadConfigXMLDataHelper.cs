@@ -348,7 +348,7 @@ namespace RenreTix
                     }
                 }
 
-                globalSettingsProvider.EAPPEAPTLSList = _eapfasttlsList;
+                globalSettingsProvider.EAPFASTTLSList = _eapfasttlsList;
             }
             catch (Exception exception)
             {

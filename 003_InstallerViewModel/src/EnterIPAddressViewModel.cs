@@ -29,7 +29,7 @@ namespace InstallerViewModel
                 // The store runs before the notification. The text is not validated here, so an
                 // empty or null entry also enables Next unless the store throws.
                 SaveManualHostnameOrIpAddressToSettingsProvider(_manualIPAddressOrHostname);
-                NotifyPropertyChanged("EnteredIPAddress");
+                NotifyPropertyChanged("ManualIPAddressOrHostname");
             }
         }
         #endregion

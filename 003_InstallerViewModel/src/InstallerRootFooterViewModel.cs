@@ -93,8 +93,8 @@ namespace InstallerViewModel
             }
             set
             {
-                _installerRootViewModel.IsCancelVisible = _isCancelButtonEnable;
                 _isCancelButtonEnable = value;
+                _installerRootViewModel.IsCancelVisible = _isCancelButtonEnable;
                 NotifyPropertyChanged("IsCancelEnabled");
             }
         }
@@ -130,6 +130,7 @@ namespace InstallerViewModel
             {
                 _isInstallButtonVisible = value;
                 NotifyPropertyChanged("IsInstallVisible");
+                _installerRootViewModel.IsInstallVisible = value == Visibility.Visible;
             }
         }
 
@@ -186,8 +187,22 @@ namespace InstallerViewModel
         #endregion
 
         #region Private methods
+        /// <summary>
+        /// Finish ends at once. Cancel first asks whether to exit, holding running workers through
+        /// IsBackGroundHalt while it asks; No lets them go on.
+        /// </summary>
         private void OnClickCancelAdFinish()
         {
+            if (!_installerRootViewModel.IsFinishEnabled)
+            {
+                _installerRootViewModel.IsBackGroundHalt = true;
+                if (MessageBox.Show(_installerRootViewModel.ResourceText("Do_You_Want_To_Exit_Syranex_Printer_Installer"),
+                        _installerRootViewModel.ResourceText("Syranex_Printer_Installer"), MessageBoxButton.YesNo) != MessageBoxResult.Yes)
+                {
+                    _installerRootViewModel.IsBackGroundHalt = false;
+                    return;
+                }
+            }
             Thread.CurrentThread.Abort();
         }
 

@@ -12,7 +12,7 @@ namespace PrintEngine.Common
         /// transparent black, so MapBack turns any opaque black into transparent.
         /// </summary>
         private static readonly Tuple<Color, Color>[] _mapBack = new[]{
-                                                                       Tuple.Create(Color.FromArgb(255, 200, 031, 031), Color.FromArgb(000, 020, 016, 190)),
+                                                                       Tuple.Create(Color.FromArgb(255, 200, 031, 031), Color.FromArgb(000, 190, 016, 020)),
                                                                        Tuple.Create(Color.FromArgb(255, 060, 132, 052), Color.FromArgb(000, 000, 128, 000)),
                                                                        Tuple.Create(Color.FromArgb(255, 027, 053, 143), Color.FromArgb(000, 000, 080, 131)),
                                                                        Tuple.Create(Color.FromArgb(255, 255, 000, 255), Color.FromArgb(000, 208, 068, 128)),

@@ -66,15 +66,11 @@ namespace PrintersDiscovery
       /// <param name="applicationXmlArguments">The application XML arguments.</param>
       public static void StartPrinterDiscoveryService(string defaultXmlArguments, string applicationXmlArguments = null)
       {
-         // Arguments must be loaded before the lock is taken. With no default XML, defaults is
-         // null, so the IntegerArgument calls below depend on that helper handling a null
-         // receiver.
+         // Arguments must be loaded before the lock is taken. Either set may be absent (null); an
+         // application argument overrides the default argument of the same name.
          var defaults = string.IsNullOrWhiteSpace(defaultXmlArguments) ? null : DiscoveryServiceArguments.Load(defaultXmlArguments);
 
-         if (!string.IsNullOrWhiteSpace(applicationXmlArguments))
-         {
-            DiscoveryServiceArguments.Load(applicationXmlArguments);
-         }
+         var overrides = string.IsNullOrWhiteSpace(applicationXmlArguments) ? null : DiscoveryServiceArguments.Load(applicationXmlArguments);
 
          lock (_lockObject)
          {
@@ -85,15 +81,15 @@ namespace PrintersDiscovery
 
                _startupResetEvent = new ManualResetEvent(false);
 
-               // Built-in values in milliseconds, used unless the default arguments override them.
+               // Built-in values in milliseconds, used unless the arguments override them.
                RediscoveryTimeout = 2000;
                MinimumTimeBetweenRefreshes = 1000;
 
-               int? rediscoveryTimeout = defaults.IntegerArgument("RediscoveryTimeout");
+               int? rediscoveryTimeout = overrides?.IntegerArgument("RediscoveryTimeout") ?? defaults?.IntegerArgument("RediscoveryTimeout");
                if (rediscoveryTimeout != null)
                   RediscoveryTimeout = (int)rediscoveryTimeout;
 
-               int? minimumTimeBetweenRefreshes = defaults.IntegerArgument("MinimumTimeBetweenRefreshes");
+               int? minimumTimeBetweenRefreshes = overrides?.IntegerArgument("MinimumTimeBetweenRefreshes") ?? defaults?.IntegerArgument("MinimumTimeBetweenRefreshes");
                if (minimumTimeBetweenRefreshes != null)
                   MinimumTimeBetweenRefreshes = (int)minimumTimeBetweenRefreshes;
 
@@ -281,14 +277,12 @@ namespace PrintersDiscovery
          if (_bonjourServiceBrowser != null)
             throw new InvalidOperationException("_bonjourServiceBrowser not null");
 
-         const string CLSID_DNSSD_EventManager = "BEEB932A-8D4A-4619-AEFE-A836F988B221";
-
          // Get an event manager interface.
          try
          {
-            // Use CreateInstance with an explicit CLSID, in case the user has multiple copies of Bonjour.
-            var createTypeByComClassId = Type.GetTypeFromCLSID(new Guid(CLSID_DNSSD_EventManager));
-            var eventManagerImplementingDnssdEvents = (DNSSDEventManager)Activator.CreateInstance(createTypeByComClassId);
+            // Created through the Bonjour interop's own class, which the stand-in in stubs/Bonjour
+            // provides; a CLSID lookup would need the COM service registered.
+            var eventManagerImplementingDnssdEvents = new DNSSDEventManager();
 
             _dnsEventManagerHelper = new DNSSDEventManagerHelper();
 
@@ -309,11 +303,7 @@ namespace PrintersDiscovery
             // All we need to do is create a service connection to initiate discovery, and this sets the OperationIsActive bit to true.
             try
             {
-               // Use CreateInstance with an explicit CLSID, in case the user has multiple copies of Bonjour.
-               const string CLSID_DNSSDService = "24CD4DE9-FF84-4701-9DC1-9B69E0D1090A";
-
-               var createTypeByComClassId = Type.GetTypeFromCLSID(new Guid(CLSID_DNSSDService));
-               _bonjourServiceConnection = (DNSSDService)Activator.CreateInstance(createTypeByComClassId);
+               _bonjourServiceConnection = new DNSSDService();
             }
             catch (Exception ex)
             {

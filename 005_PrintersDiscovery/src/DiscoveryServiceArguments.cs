@@ -74,4 +74,18 @@ namespace PrintersDiscovery
             return null;
         }
     }
+
+    /// <summary>
+    /// One &lt;Argument Name="..."&gt; of DiscoveryServiceArguments, with its text as the value.
+    /// </summary>
+    public class DiscoveryServiceArgument
+    {
+        public DiscoveryServiceArgument(string name, string value)
+        {
+            Name = name;
+            Value = value;
+        }
+        public string Name { get; private set; }
+        public string Value { get; private set; }
+    }
 }

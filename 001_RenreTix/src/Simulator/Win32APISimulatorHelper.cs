@@ -84,11 +84,9 @@ namespace RenreTix.Simulator
             if (attributes != null)
             {
                 GARNOTIXDataProvider.PrinterList = new Dictionary<string, string>();
-                // The key is the attribute's value and the stored value is the attribute's name,
-                // which is always the literal "Name".
-                GARNOTIXDataProvider.PrinterList.Add(attributes["Name"].Value, attributes["Name"].Name);
-                // Sets the install name to the attribute name, always "Name", not to the value.
-                RenreTixInitialization.GlobalSettingsProvider.InstallPrinterName = attributes["Name"].Name;
+                // The simulated printer's name is both the key and the stored value.
+                GARNOTIXDataProvider.PrinterList.Add(attributes["Name"].Value, attributes["Name"].Value);
+                RenreTixInitialization.GlobalSettingsProvider.InstallPrinterName = attributes["Name"].Value;
             }
         }
 

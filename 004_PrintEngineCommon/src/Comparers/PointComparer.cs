@@ -18,9 +18,9 @@ namespace PrintEngine.Common.Comparers
 
         public int GetHashCode(Point obj)
         {
-            // The hash is |X - Y| rounded, so any two equal points must produce the same hash.
-            // Convert.ToInt32 throws when |X - Y| exceeds the int range.
-            return Convert.ToInt32(Math.Sqrt((obj.X - obj.Y) * (obj.X - obj.Y)));
+            // Equality has a tolerance, so two equal points can fall either side of any rounding
+            // step; only a constant hash gives every pair of equal points the same hash.
+            return 0;
         }
     }
 }

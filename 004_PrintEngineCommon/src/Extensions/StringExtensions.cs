@@ -31,7 +31,7 @@ namespace PrintEngine.Common.Extensions
             int index = 0;
             if (!source.IsValid())
             {
-                yield return 0;
+                yield break;
             }
             if (!value.IsValid())
             {

@@ -178,7 +178,7 @@ namespace PrintersDiscovery
 
         /// <summary>
         /// Each stop is caught separately, so one failing service does not leave the others
-        /// running.
+        /// running. The set is left empty, so later calls find no services instead of throwing.
         /// </summary>
         public static void StopPrinterDiscoveryServices()
         {
@@ -196,7 +196,7 @@ namespace PrintersDiscovery
                     }
                 }
 
-                _discoveryServiceMethodManager = null;
+                _discoveryServiceMethodManager = new DiscoveryServiceMethodManager[0];
             }
         }
 
