@@ -610,7 +610,7 @@ namespace RenreTix
             /// <summary>
             /// Advances Current after each step, so a state in the Constants tables equals the
             /// number of MoveNext calls made before it. Most workflows move by one, but some set
-            /// Current themselves: connect-Wi-Fi jumps to its end state, and a factory reset that
+            /// Current themselves: connect-Wi-Fi jumps past its end state, and a factory reset that
             /// returns true jumps ahead by 75.
             /// </summary>
             private void ProcessCommands(string workflow)

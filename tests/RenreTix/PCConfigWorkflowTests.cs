@@ -61,6 +61,11 @@ public class PCConfigWorkflowTests : IDisposable
         return progress;
     }
 
+    private static string Log()
+    {
+        return File.ReadAllText(Path.GetTempPath() + "\\GARNOTIXSyranexInstallerLog.txt");
+    }
+
     /// <summary>The simulator's first frame for the element with its status byte replaced.</summary>
     private static IDisposable Status(string element, int status, string response1)
     {
@@ -431,7 +436,8 @@ public class PCConfigWorkflowTests : IDisposable
         UpgradeFrom(3);
 
         Assert.False(GARNOTIXDataProvider.IsErrorOccured);
-        Assert.NotEqual("Message_InvalidFWFileSeleted", ProgressProcessModel.CurrentStatus);
+        // The transfer command (0x0013) carried the image from the package.
+        Assert.Contains("13 00 01 02 03 04 05 06 07 08 09 0A 0B 0C", Log());
     }
 
     [Fact]
@@ -454,7 +460,7 @@ public class PCConfigWorkflowTests : IDisposable
 
         // The workflow does not look at the install result: the failure is only logged.
         Assert.False(GARNOTIXDataProvider.IsErrorOccured);
-        var log = File.ReadAllText(Path.GetTempPath() + "\\GARNOTIXSyranexInstallerLog.txt");
+        var log = Log();
         Assert.Contains("PCConfigSetup.msi", log);
         Assert.DoesNotContain("AppInstaller: exit code", log);
     }
