@@ -1,8 +1,4 @@
-using System;
-using System.ComponentModel;
-using System.Windows;
 using RenreTix;
-using RenreTix.Utilities;
 
 namespace InstallerViewModel
 {
@@ -11,156 +7,25 @@ namespace InstallerViewModel
     /// online and its USB driver installed. A failure shows the USB error screen; success enables
     /// Next.
     /// </summary>
-    public class SystemCheckViewModel : INotifyPropertyChanged
+    public class SystemCheckViewModel : WorkflowProgressViewModel
     {
-        #region Global Declarations
-        public ProgressProcessModel ProgressProcessModel;
-        private readonly BackgroundWorker _worker;
-        private readonly ErrorViewModel _errorViewModel;
-        private readonly InstallerRootFooterViewModel _installerRootFooterViewModel;
-        private readonly InstallerRootViewModel _installerRootViewModel;
-        private int _progressValue;
-        private string _currentStatus;
-        #endregion
-
         #region class Constructors
         /// <summary>
         /// Starts the check at once; while it runs only Cancel is enabled.
         /// </summary>
         public SystemCheckViewModel(InstallerRootViewModel installerRootViewModel, ErrorViewModel errorViewModel)
+            : base(installerRootViewModel, errorViewModel, "USBWorkFlow")
         {
-            _installerRootViewModel = installerRootViewModel;
-            _installerRootFooterViewModel = new InstallerRootFooterViewModel(_installerRootViewModel);
-            _errorViewModel = errorViewModel;
-            _installerRootViewModel.VisibilityOfViews(Visibility.Visible, Visibility.Collapsed);
-            _installerRootFooterViewModel.EnableDisableButtons(false, false, true);
-            _worker = new BackgroundWorker
-                          {
-                              WorkerReportsProgress = true,
-                              WorkerSupportsCancellation = true
-                          };
-            _worker.DoWork += WorkerDoWork;
-            _worker.ProgressChanged += WorkerProgressChanged;
-            _worker.RunWorkerCompleted += WorkerRunWorkerCompleted;
-            // The workflow is named before the run, and the model is cleared so that StartProcess
-            // builds a new one with the full step bound.
-            ProgressProcessModel.CurrentWF = "USBWorkFlow";
-            RenreTixInitialization.GarnotixDataProvider.ProgressProcessModel = null;
-            string output;
-            int progressValue;
-            RenreTixInitialization.GarnotixDataProvider.StartProcess(_worker, out output, out progressValue);
-            ProgressProcessModel = RenreTixInitialization.GarnotixDataProvider.ProgressProcessModel;
         }
         #endregion
 
-        #region Public Properties
+        #region Protected Methods
         /// <summary>
-        /// Steps done so far, out of the model's 100.
+        /// Any failure shows the USB error screen.
         /// </summary>
-        public int ProgressValue
+        protected override void DisplayErrorScreen()
         {
-            get { return _progressValue; }
-            set
-            {
-                _progressValue = value;
-                NotifyPropertyChanged("ProgressValue");
-            }
-        }
-
-        /// <summary>
-        /// Resource key of the workflow's current status.
-        /// </summary>
-        public string CurrentStatus
-        {
-            get { return _currentStatus; }
-            set
-            {
-                _currentStatus = value;
-                NotifyPropertyChanged("CurrentStatus");
-            }
-        }
-        #endregion
-
-        /// <summary>
-        /// Get ButtonPanalObject
-        /// </summary>
-        public InstallerRootFooterViewModel GetButtonPanalObject()
-        {
-            return _installerRootFooterViewModel;
-        }
-
-        #region Private Methods
-        /// <summary>
-        /// Runs the workflow step by step; the first step that leaves an error ends the run on the
-        /// USB error screen.
-        /// </summary>
-        private void WorkerDoWork(object sender, DoWorkEventArgs e)
-        {
-            var isErrorShown = false;
-            try
-            {
-                var worker = (BackgroundWorker)sender;
-                var processModel = (ProgressProcessModel)e.Argument;
-                foreach (var progress in processModel)
-                {
-                    // Waits while the exit question holds the workers.
-                    if (_installerRootViewModel.IsBackGroundHalt)
-                        do
-                        {
-                        } while (_installerRootViewModel.IsBackGroundHalt);
-                    if (GARNOTIXDataProvider.IsErrorOccured)
-                    {
-                        _installerRootViewModel.VisibilityOfViews(Visibility.Collapsed, Visibility.Visible);
-                        _errorViewModel.DisplayUSBErrorScreen();
-                        isErrorShown = true;
-                        break;
-                    }
-                    if (worker.CancellationPending)
-                    {
-                        e.Cancel = true;
-                        break;
-                    }
-                    worker.ReportProgress(progress);
-                }
-            }
-            catch (Exception ex)
-            {
-                GARNOTIXLog.WriteErrorLog(ex);
-            }
-            e.Result = isErrorShown;
-        }
-
-        private void WorkerProgressChanged(object sender, ProgressChangedEventArgs e)
-        {
-            ProgressValue = e.ProgressPercentage;
-            CurrentStatus = ProgressProcessModel.CurrentStatus;
-        }
-
-        /// <summary>
-        /// After a clean run Next goes on: to the installation complete screen for a USB install,
-        /// or on towards the network settings when the printer is being connected to a network.
-        /// </summary>
-        private void WorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-        {
-            if (!e.Cancelled && e.Error == null && !(bool)e.Result)
-            {
-                _installerRootFooterViewModel.EnableDisableButtons(true, true, true);
-            }
-        }
-        #endregion
-
-        #region Public Events
-        /// <summary>
-        /// Occurs when a property value changes.
-        /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged;
-        #endregion
-
-        #region Private Methods
-        private void NotifyPropertyChanged(string propertyName)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            _errorViewModel.DisplayUSBErrorScreen();
         }
         #endregion
     }
