@@ -1,10 +1,8 @@
 // The configuration utility's workflows, run as its view models run them, the card answered by Simulator.xml.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Net;
-using System.Threading;
 using Ionic.Zip;
 using RenreTix;
 using RenreTix.Utilities;
@@ -28,37 +26,12 @@ public class PCConfigWorkflowTests : IDisposable
     }
 
     /// <summary>
-    /// Starts the workflow on a BackgroundWorker and enumerates the model until it ends or reports
-    /// an error, as WirelessNetworkScanViewModel does; returns the last progress value seen.
+    /// Runs the workflow as the view models do; returns the last step reached without an error.
     /// </summary>
     private static int Run(string workflow)
     {
-        var progress = -1;
-        var ended = new ManualResetEventSlim();
-        var worker = new BackgroundWorker { WorkerSupportsCancellation = true };
-        worker.DoWork += (sender, e) =>
-        {
-            foreach (var step in (ProgressProcessModel)e.Argument)
-            {
-                if (GARNOTIXDataProvider.IsErrorOccured || worker.CancellationPending)
-                {
-                    break;
-                }
-                progress = step;
-            }
-        };
-        worker.RunWorkerCompleted += (sender, e) => ended.Set();
-        var provider = RenreTixInitialization.GarnotixDataProvider;
-        provider.ProgressProcessModel = null;
-        ProgressProcessModel.CurrentWF = workflow;
-        provider.StartProcess(worker, out _, out _);
-        if (!ended.Wait(TimeSpan.FromSeconds(40)))
-        {
-            worker.CancelAsync();
-            ended.Wait();
-            Assert.Fail(workflow + " did not end");
-        }
-        return progress;
+        SimulatorFixture.RunWorkflow(workflow, 40);
+        return SimulatorFixture.LastProgress;
     }
 
     private static string Log()

@@ -40,13 +40,17 @@ public static class SimulatorFixture
         _folder = folder;
     }
 
+    /// <summary>The last step of the latest RunWorkflow that ended without an error (-1 for none).</summary>
+    public static int LastProgress { get; private set; }
+
     /// <summary>
     /// Runs one workflow as WirelessNetworkScanViewModel does: StartProcess on a BackgroundWorker,
     /// stopping at the first error. Returns each status seen after a step.
     /// </summary>
-    public static List<string> RunWorkflow(string workflow)
+    public static List<string> RunWorkflow(string workflow, int timeoutSeconds = 180)
     {
         Init();
+        LastProgress = -1;
         var statuses = new List<string>();
         var done = new ManualResetEvent(false);
         var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
@@ -58,19 +62,23 @@ public static class SimulatorFixture
                 {
                     statuses.Add(ProgressProcessModel.CurrentStatus);
                 }
-                if (GARNOTIXDataProvider.IsErrorOccured)
+                if (GARNOTIXDataProvider.IsErrorOccured || worker.CancellationPending)
                 {
                     e.Cancel = true;
                     break;
                 }
+                LastProgress = progress;
             }
         };
         worker.RunWorkerCompleted += (sender, e) => done.Set();
         ProgressProcessModel.CurrentWF = workflow;
         RenreTixInitialization.GarnotixDataProvider.ProgressProcessModel = null;
         RenreTixInitialization.GarnotixDataProvider.StartProcess(worker, out var output, out var progressValue);
-        if (!done.WaitOne(TimeSpan.FromMinutes(3)))
+        if (!done.WaitOne(TimeSpan.FromSeconds(timeoutSeconds)))
         {
+            // Stopped before the next test, which shares the static state.
+            worker.CancelAsync();
+            done.WaitOne();
             throw new TimeoutException(workflow + " did not end");
         }
         return statuses;
