@@ -820,11 +820,11 @@ namespace RenreTix
             {
                 string returnResult = Encoding.ASCII.GetString(response);
                 _parsedResponse.Add(returnResult);
-                GARNOTIXDataProvider.GARNOTIXHostName = returnResult.ToString(CultureInfo.InvariantCulture);
+                GARNOTIXDataProvider.PCHostName = returnResult.ToString(CultureInfo.InvariantCulture);
 
                 GARNOTIXLog.WriteLogMsg("ParseGetHostNameCommandResponse() Starts");
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
-                GARNOTIXLog.WriteLogMsg("GARNOTIXHostName = " + GARNOTIXDataProvider.GARNOTIXHostName);
+                GARNOTIXLog.WriteLogMsg("PCHostName = " + GARNOTIXDataProvider.PCHostName);
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
                 GARNOTIXLog.WriteLogMsg("ParseGetHostNameCommandResponse() Ends");
             }

@@ -2275,7 +2275,7 @@ namespace RenreTix
                         ProcessGetHostName();
                         // The port name shown on this page is built from the printer-name
                         // constant, an underscore, and the card's host name.
-                        GARNOTIXDataProvider.PrinterPortName = Constants.PrinterName + "_" + GARNOTIXDataProvider.GARNOTIXHostName;
+                        GARNOTIXDataProvider.PrinterPortName = Constants.PrinterName + "_" + GARNOTIXDataProvider.PCHostName;
                     }
 
                     if ((Current == Constants.PCConfigGeneralSettingsWFStates["ProcessGetWiFiMACPCConfigForGeneralSettings"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi"))
@@ -2852,7 +2852,7 @@ namespace RenreTix
                             // Older cards without command 0x0036 use the host name as the port
                             // name.
                             _isGotPrinterPortName = ProcessGetHostName();
-                            GARNOTIXDataProvider.PrinterPortName = GARNOTIXDataProvider.GARNOTIXHostName;
+                            GARNOTIXDataProvider.PrinterPortName = GARNOTIXDataProvider.PCHostName;
                         }
                     }
 
@@ -3115,6 +3115,8 @@ namespace RenreTix
 
                 if (Current == Constants.WiFiDriverWFStates[Constants.ProcessSetHostNameWiFi])
                 {
+                    // The card's own host name is read, then sent back with the new settings.
+                    ProcessGetHostName();
                     IsSetHostName = ProcessSetHostName(GARNOTIXDataProvider.PCHostName);
                     GARNOTIXLog.WriteLogMsg("SetWiFiSettingsDataToBPS:ProcessSetHostName as" + GARNOTIXDataProvider.PCHostName + "Status=" + IsSetHostName);
                 }
@@ -3473,6 +3475,8 @@ namespace RenreTix
                     {
                         GARNOTIXLog.WriteLogMsg("EthernetAddPrinterWorkFlow(): Add Printer started");
                         CurrentStatus = "Install_Network_Printer_Driver";
+                        // The printer is added with the chosen model's driver, so it is installed first.
+                        _garnotixDriverInstaller.InstallDriver();
                         _garnotixDriverInstaller.AddPrinter(RenreTixInitialization.GlobalSettingsProvider.InstallDriverName);
                         GARNOTIXLog.WriteLogMsg("EthernetAddPrinterWorkFlow(): Added Printer=" + GARNOTIXDataProvider.PrinterPortName);
                     }
@@ -3799,7 +3803,7 @@ namespace RenreTix
                         else
                         {
                             _isGotPrinterPortName = ProcessGetHostName();
-                            GARNOTIXDataProvider.PrinterPortName = GARNOTIXDataProvider.GARNOTIXHostName;
+                            GARNOTIXDataProvider.PrinterPortName = GARNOTIXDataProvider.PCHostName;
                         }
                     }
 
@@ -3932,6 +3936,8 @@ namespace RenreTix
 
                     if (Current == Constants.EthernetDriverWFStates[Constants.ProcessSetHostNameEthernet])
                     {
+                        // The card's own host name is read, then sent back with the new settings.
+                        ProcessGetHostName();
                         IsSetHostName = ProcessSetHostName(GARNOTIXDataProvider.PCHostName);
                         GARNOTIXLog.WriteLogMsg("SetEthernetSettingsDataToBPS:  ProcessSetHostName(GARNOTIXDataProvider.PCHostName) Status=" + IsSetHostName);
                     }

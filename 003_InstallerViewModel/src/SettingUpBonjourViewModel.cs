@@ -18,5 +18,17 @@ namespace InstallerViewModel
         {
         }
         #endregion
+
+        #region Protected Methods
+        /// <summary>
+        /// The generic error screen, whose Back retries the installation here rather than
+        /// leading into the connect-over-USB screens.
+        /// </summary>
+        protected override void DisplayErrorScreen()
+        {
+            base.DisplayErrorScreen();
+            _errorViewModel.NextViewName = "SettingUpBonjourView";
+        }
+        #endregion
     }
 }

@@ -1,4 +1,5 @@
 using RenreTix;
+using RenreTix.Utilities;
 
 namespace InstallerViewModel
 {
@@ -19,6 +20,18 @@ namespace InstallerViewModel
         public SettingUpPrinterViewModel(InstallerRootViewModel installerRootViewModel, ErrorViewModel errorViewModel)
             : base(installerRootViewModel, errorViewModel, "AddPrinterFlow")
         {
+        }
+        #endregion
+
+        #region Protected Methods
+        /// <summary>
+        /// The generic error screen, whose Back retries adding the printer here rather than
+        /// leading into the connect-over-USB screens.
+        /// </summary>
+        protected override void DisplayErrorScreen()
+        {
+            base.DisplayErrorScreen();
+            _errorViewModel.NextViewName = Constants.SettingUpPrinterView;
         }
         #endregion
     }

@@ -34,11 +34,6 @@ public class PCConfigWorkflowTests : IDisposable
         return SimulatorFixture.LastProgress;
     }
 
-    private static string Log()
-    {
-        return File.ReadAllText(Path.GetTempPath() + "\\GARNOTIXSyranexInstallerLog.txt");
-    }
-
     /// <summary>The simulator's first frame for the element with its status byte replaced.</summary>
     private static IDisposable Status(string element, int status, string response1)
     {
@@ -52,7 +47,7 @@ public class PCConfigWorkflowTests : IDisposable
     {
         GARNOTIXDataProvider.SKUModel = string.Empty;
         GARNOTIXDataProvider.FirmwareVersion = 0;
-        GARNOTIXDataProvider.EthernetMACAddress = GARNOTIXDataProvider.WiFiMACAddress = GARNOTIXDataProvider.GARNOTIXHostName = null;
+        GARNOTIXDataProvider.EthernetMACAddress = GARNOTIXDataProvider.WiFiMACAddress = GARNOTIXDataProvider.PCHostName = null;
         GARNOTIXDataProvider.IsGARNOTIXWiFiEnabled = GARNOTIXDataProvider.IsGARNOTIXEthernetEnabled = false;
         GARNOTIXDataProvider.IsGARNOTIXWiFiDirectEnabled = true;
 
@@ -66,7 +61,7 @@ public class PCConfigWorkflowTests : IDisposable
         Assert.True(GARNOTIXDataProvider.IsGARNOTIXWiFiEnabled);
         Assert.True(GARNOTIXDataProvider.IsGARNOTIXEthernetEnabled);
         Assert.False(GARNOTIXDataProvider.IsGARNOTIXWiFiDirectEnabled);
-        Assert.Equal("GARNOTIX-3C4D5E", GARNOTIXDataProvider.GARNOTIXHostName);
+        Assert.Equal("GARNOTIX-3C4D5E", GARNOTIXDataProvider.PCHostName);
         Assert.Equal(Constants.PrinterName + "_GARNOTIX-3C4D5E", GARNOTIXDataProvider.PrinterPortName);
     }
 
@@ -410,7 +405,7 @@ public class PCConfigWorkflowTests : IDisposable
 
         Assert.False(GARNOTIXDataProvider.IsErrorOccured);
         // The transfer command (0x0013) carried the image from the package.
-        Assert.Contains("13 00 01 02 03 04 05 06 07 08 09 0A 0B 0C", Log());
+        Assert.Contains("13 00 01 02 03 04 05 06 07 08 09 0A 0B 0C", SimulatorFixture.Log());
     }
 
     [Fact]
@@ -433,7 +428,7 @@ public class PCConfigWorkflowTests : IDisposable
 
         // The workflow does not look at the install result: the failure is only logged.
         Assert.False(GARNOTIXDataProvider.IsErrorOccured);
-        var log = Log();
+        var log = SimulatorFixture.Log();
         Assert.Contains("PCConfigSetup.msi", log);
         Assert.DoesNotContain("AppInstaller: exit code", log);
     }

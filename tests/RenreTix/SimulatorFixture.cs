@@ -40,6 +40,12 @@ public static class SimulatorFixture
         _folder = folder;
     }
 
+    /// <summary>The installer's log, which every run of the tests appends to.</summary>
+    public static string Log()
+    {
+        return File.ReadAllText(Path.GetTempPath() + "\\GARNOTIXSyranexInstallerLog.txt");
+    }
+
     /// <summary>The last step of the latest RunWorkflow that ended without an error (-1 for none).</summary>
     public static int LastProgress { get; private set; }
 

@@ -15,7 +15,7 @@ public class StartTests
         Assert.Contains("WPA2 AES", settings.PersonalNetworkSecurityList);
         Assert.Equal("EAP-TLS", settings.EnterpriseAuthenticationTypesList[0]);
         Assert.Equal("Optional", settings.EAPTTLSPAPList["CA_Cert"]);
-        Assert.Equal(new[] { "Syranex BP-100", "Syranex BP-100 Driver", "SyranexBP100.inf", "True", "True" }, settings.PrintersData[0]);
+        Assert.Equal(new[] { "Syranex PR Plus", "Syranex PR Plus Driver", "SyranexPRPlus.inf", "True", "True" }, settings.PrintersData[0]);
         Assert.Equal(IPAddress.Loopback, settings.WiFiDirectIPAddress);
 
         var configuration = RenreTixInitialization.GarnotixDataProvider.GARNOTIXConfiguration;

@@ -36,7 +36,8 @@ public class WorkflowTests
     [Fact]
     public void EthernetWorkFlowSetsUpTheWiredCardAndReadsItsPortAndAddress()
     {
-        GARNOTIXDataProvider.PCHostName = "MyPrinter";
+        GARNOTIXDataProvider.PCHostName = null;
+        var logStart = SimulatorFixture.Log().Length;
 
         var statuses = SimulatorFixture.RunWorkflow("EthernetWorkFlow");
 
@@ -47,6 +48,10 @@ public class WorkflowTests
         Assert.Equal("GARNOTIX_3C4D5E", GARNOTIXDataProvider.PrinterPortName);
         Assert.Equal(IPAddress.Loopback, GARNOTIXDataProvider.BPSIpAddress);
         Assert.Equal(Constants.AnalyzingIPAddress, statuses.Last());
+        // The card's own host name (Simulator.xml's GetHostName answer) is sent back with 0x0007.
+        var hostNameStep = SimulatorFixture.Log().Substring(logStart).Split(new[] { "ProcessSetHostName:" }, StringSplitOptions.None)[1];
+        Assert.Contains("Request: 1B 42 11 00 00 00 07 00 47 41 52 4E 4F 54 49 58 2D 33 43 34 44 35 45", hostNameStep);
+        Assert.DoesNotContain("Stack Trace", hostNameStep);
     }
 
     [Fact]
@@ -98,10 +103,14 @@ public class WorkflowTests
     [Fact]
     public void AddPrinterFlowInstallsThePrinterAndReportsAFailedInstall()
     {
-        RenreTixInitialization.GlobalSettingsProvider.InstallDriverName = "Syranex BP-100 Driver";
+        RenreTixInitialization.GlobalSettingsProvider.InstallDriverName = "Syranex PR Plus Driver";
+        var logStart = SimulatorFixture.Log().Length;
 
         Assert.Equal(new[] { "Install_Network_Printer_Driver" }, SimulatorFixture.RunWorkflow("AddPrinterFlow"));
         Assert.False(GARNOTIXDataProvider.IsErrorOccured);
+        // The driver is installed (Simulator.xml's CopyOEMFile answer) before the printer is added.
+        var log = SimulatorFixture.Log().Substring(logStart);
+        Assert.InRange(log.IndexOf("USB Driver is installed: True"), 0, log.IndexOf("Added Printer="));
 
         // The spooler answers are loaded with the provider, so a new one picks up the failure.
         using (SimulatorFixture.Answer("AddPrinter", "Value", "0"))
@@ -144,24 +153,11 @@ public class WorkflowTests
     }
 
     [Fact]
-    public void TheCardsHostNameIsKeptApartFromTheNameThePCSends()
-    {
-        GARNOTIXDataProvider.PCHostName = "MyPrinter";
-        var configuration = RenreTixInitialization.GarnotixDataProvider.GARNOTIXConfiguration;
-        configuration.GetWaitingTime("0x0006");
-
-        Assert.True(configuration.SendRequest("0x0006", null, null));
-        Assert.True(configuration.GetCompleteResponse("0x0006", null, 5, out var firstResponse, out var parsedResponse));
-        Assert.Equal("GARNOTIX-3C4D5E", GARNOTIXDataProvider.GARNOTIXHostName);
-        Assert.Equal("MyPrinter", GARNOTIXDataProvider.PCHostName);
-    }
-
-    [Fact]
     public void TheSimulatedSpoolerListsItsPrinterByName()
     {
         RenreTixInitialization.GarnotixDataProvider.GARNOTIXDriverInstaller.GetOnlinePrinterList();
 
-        Assert.Equal("Syranex BP-100", GARNOTIXDataProvider.PrinterList["Syranex BP-100"]);
-        Assert.Equal("Syranex BP-100", RenreTixInitialization.GlobalSettingsProvider.InstallPrinterName);
+        Assert.Equal("Syranex PR Plus", GARNOTIXDataProvider.PrinterList["Syranex PR Plus"]);
+        Assert.Equal("Syranex PR Plus", RenreTixInitialization.GlobalSettingsProvider.InstallPrinterName);
     }
 }
