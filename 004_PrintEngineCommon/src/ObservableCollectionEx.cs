@@ -26,6 +26,15 @@ namespace PrintEngine.Common
 			base.OnCollectionChanged(e);
 		}
 
+		/// <summary>
+		/// Clear raises Reset without old items, so the items are unsubscribed here.
+		/// </summary>
+		protected override void ClearItems()
+		{
+			Unsubscribe(this);
+			base.ClearItems();
+		}
+
 		private void Subscribe(IList iList)
 		{
 			if (iList != null)

@@ -33,7 +33,7 @@ namespace PrintEngine.Common
 
       public override int GetHashCode()
       {
-         return PrinterName.GetHashCode();
+         return System.StringComparer.CurrentCultureIgnoreCase.GetHashCode(PrinterName);
       }
    }
 }

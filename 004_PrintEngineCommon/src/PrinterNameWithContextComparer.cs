@@ -15,7 +15,7 @@ namespace PrintEngine.Common
 
 		int IEqualityComparer<PrinterNameWithContext>.GetHashCode(PrinterNameWithContext x)
 		{
-			return x.PrinterName.GetHashCode();
+			return StringComparer.CurrentCultureIgnoreCase.GetHashCode(x.PrinterName);
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace PrintEngine.Common
 {
 	/// <summary>
 	/// Wraps the source without copying it, so later changes to the source show through. Add,
-	/// Remove and Clear throw NotSupportedException.
+	/// Remove, Clear and the indexer's setter throw NotSupportedException.
 	/// </summary>
 	public class ReadOnlyDictionary<TKey, TValue> : IDictionary<TKey, TValue>
 	{
@@ -44,7 +44,7 @@ namespace PrintEngine.Common
 		public TValue this[TKey key]
 		{
 			get { return _source[key]; }
-			set { _source[key] = value; }
+			set { throw new NotSupportedException("Can not set element of read only dictionary."); }
 		}
 
 		/// <summary>

@@ -35,6 +35,11 @@ public class CollectionAndExtensionTests
         removed.Raise("Name");
 
         Assert.Equal(new[] { Tuple.Create((object)kept, "Name") }, seen);
+
+        collection.Clear();
+        kept.Raise("Name");
+
+        Assert.Equal(new[] { Tuple.Create((object)kept, "Name") }, seen);
     }
 
     [Fact]
@@ -48,9 +53,24 @@ public class CollectionAndExtensionTests
         Assert.Equal(2, dictionary.Count);
         Assert.Throws<NotSupportedException>(() => dictionary.Add("c", 3));
         Assert.Throws<NotSupportedException>(() => dictionary.Remove("a"));
+        Assert.Throws<NotSupportedException>(() => { dictionary["a"] = 5; });
+        Assert.Equal(1, source["a"]);
 
         var lazy = new PrintEngine.Common.Lazy<List<int>>();
         Assert.Same(lazy.Value, lazy.Value);
+    }
+
+    [Fact]
+    public void PrinterNamesDifferingOnlyInCaseAreOneKey()
+    {
+        var names = new HashSet<PrinterNameWithContext> { new PrinterNameWithContext("Office Printer", null) };
+        var namesByComparer = new HashSet<PrinterNameWithContext>(new PrinterNameWithContextComparer())
+        {
+            new PrinterNameWithContext("Office Printer", null)
+        };
+
+        Assert.Contains(new PrinterNameWithContext("OFFICE PRINTER", null), names);
+        Assert.False(namesByComparer.Add(new PrinterNameWithContext("office printer", null)));
     }
 
     [Fact]

@@ -45,11 +45,12 @@ namespace PrintEngine.Common.Extensions
                 return new System.Windows.Media.Color[] { };
             }
 
-            WriteableBitmap writeableBitmap = new WriteableBitmap(source);
+            // Rows are copied without stride padding, so every byte belongs to a pixel.
+            int stride = source.PixelWidth * bytesPerPixel;
             //Pixels is an array of all loaded pixels of the provided image.
-            byte[] pixels = new byte[source.PixelHeight * writeableBitmap.BackBufferStride];
+            byte[] pixels = new byte[source.PixelHeight * stride];
 
-            source.CopyPixels(pixels, writeableBitmap.BackBufferStride, 0);
+            source.CopyPixels(pixels, stride, 0);
 
             if (pixels == null || pixels.Length == 0)
             {
