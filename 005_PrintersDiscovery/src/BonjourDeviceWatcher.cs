@@ -142,13 +142,14 @@ namespace PrintersDiscovery
       // This is just to quickly disable all activity from this class.
       public static void StopPrinterDiscoveryService()
       {
+         DispatcherOperation teardown = null;
          lock (_lockObject)
          {
             // Bonjour is torn down on the dispatcher thread, which owns the COM objects, and it is
             // queued ahead of the shutdown so it runs before the thread exits.
             if (_dispatcher != null)
             {
-                  _dispatcher.BeginInvoke((Action)(() =>
+                  teardown = _dispatcher.BeginInvoke((Action)(() =>
                   {
                      lock (_lockObject)
                      {
@@ -166,6 +167,11 @@ namespace PrintersDiscovery
             _started = false;
             _dispatcher = null;
          }
+
+         // Waited for outside the lock, which the teardown takes, so a start that follows does not
+         // meet this service's helper, browser and connection, nor have them torn down later.
+         if (teardown != null)
+            teardown.Wait();
       }
 
       #endregion
@@ -796,6 +802,10 @@ namespace PrintersDiscovery
 
             _dispatcher.VerifyAccess();
 
+            // This resolve has answered and is stopped, so resolves do not pile up for the life of
+            // the service.
+            service.Stop();
+
             // Resolve events carry the full escaped name, so the match is on PrinterName.
             DiscoveredBonjourDeviceRecord discoveredBonjourDevice = _discoveredBonjourPrinters.FirstOrDefault(o => o.PrinterName == printerName);
             if (discoveredBonjourDevice == null)
@@ -852,7 +862,7 @@ namespace PrintersDiscovery
             _dispatcher.VerifyAccess();
 
             // The results arrive as ServiceResolved on the same event manager, which is matched
-            // against the list above.
+            // against the list above and stops the resolve.
             _bonjourServiceConnection.Resolve(0, ifIndex, serviceName, regtype, domain, _dnsEventManagerHelper.DNSSDEventManager);
          }
       }

@@ -372,13 +372,14 @@ namespace PrintersDiscovery
 
         public DirectPrinterData Clone()
         {
-            // Cached USB values and NeedsShortPacket are not copied, so the clone recomputes them
-            // from its path.
+            // Cached USB values are not copied, so the clone recomputes them from its path; the
+            // alternative port is set after the path and type, whose setters clear it.
             return new DirectPrinterData(DiscoveryProviderName)
             {
                 Enumed_PrinterName = Enumed_PrinterName,
                 Enumed_DevicePath = Enumed_DevicePath,
                 Enumed_PrinterType = Enumed_PrinterType,
+                USBPortAlternative = USBPortAlternative,
                 Enumed_HostName = Enumed_HostName,
                 Enumed_IPAddress = Enumed_IPAddress,
                 PrinterName = PrinterName,
@@ -389,6 +390,7 @@ namespace PrintersDiscovery
                 DriverName = DriverName,
                 IsAeppPrinter = IsAeppPrinter,
                 SupportsColor = SupportsColor,
+                NeedsShortPacket = NeedsShortPacket,
             };
         }
     }

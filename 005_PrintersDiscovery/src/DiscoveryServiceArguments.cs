@@ -30,8 +30,8 @@ namespace PrintersDiscovery
             foreach (XElement argNode in rootNode.Elements("Argument"))
             {
                 // An Argument without a Name attribute throws. The value is the concatenated child
-                // nodes, trimmed, so nested markup is kept as text.
-                da.Arguments.Add(new DiscoveryServiceArgument(argNode.Attribute("Name").Value, string.Join("", argNode.Nodes()).Trim()));
+                // nodes, trimmed: text and CDATA as their decoded text, nested markup kept as text.
+                da.Arguments.Add(new DiscoveryServiceArgument(argNode.Attribute("Name").Value, string.Join("", argNode.Nodes().Select(node => (node as XText)?.Value ?? node.ToString())).Trim()));
             }
             return da;
         }

@@ -6,6 +6,7 @@ using PrintEngine.Common;
 using PrintersDiscovery;
 using Xunit;
 using PrintersType = PrintersDiscovery.DiscoveryConnector.PrintersType;
+using Constants = PrintersDiscovery.Constants;
 
 // Discovery through PrinterData.xml (copied beside the test assembly; under the test host the
 // entry assembly is null, so the code's lookup falls back to its own assembly's folder) and the
@@ -69,6 +70,26 @@ public class DiscoveryTests
 
         Assert.Empty(DiscoveryConnector.EnumSyranexDirectPrintPrinters(PrintersType.OnlyNetwork));
         DiscoveryServiceMethodManager.StartGettingPrinterEnumerationHints((context, provider) => { });
+    }
+
+    // A USB printer found with a port name but no port in its path, as WinUSB reports it.
+    [Fact]
+    public void CloneOfAUsbPrinterKeepsItsPacketModeAndPort()
+    {
+        var printer = Assert.Single(DiscoveryManager.CreateDirectPrintDataList(Constants.DIRECT_PRINT_PROVIDER_USB,
+            new List<Dictionary<string, string>> { new Dictionary<string, string> {
+                { Constants.PrinterName, "Syranex PR Plus" },
+                { Constants.PrinterType, Constants.WinUSBPrinter },
+                { Constants.DevicePath, @"\\?\usb#vid_1234&pid_5678#0001#{28d78fad-5a12-11d1-ae5b-0000f803a8c2}" },
+                { Constants.HostName, "" },
+                { Constants.IPAddress, "" },
+                { Constants.PortName, "3" } } }));
+        Assert.True(printer.NeedsShortPacket);
+        Assert.Equal("3", printer.USBPort);
+
+        var clone = printer.Clone();
+        Assert.True(clone.NeedsShortPacket);
+        Assert.Equal("3", clone.USBPort);
     }
 
     // A service without StartupArguments is started with an empty default string. The first start
