@@ -14,14 +14,14 @@ namespace InstallerViews.UserControls
             // The binding culture is ignored; labels always follow the resource culture.
             culture = Resources.AppResource.Culture;
 
+            if (value == null) return null;
+
             if (parameter != null && parameter.ToString() == "List")
             {
                 // Each list item is replaced by its localized string, or kept as is when no
                 // resource exists for that key.
                 return (value as System.Collections.Generic.List<string>).Select(item => Resources.AppResource.ResourceManager.GetString(item.ToString(), culture) != null ? Resources.AppResource.ResourceManager.GetString(item.ToString(), culture) : item).ToList();
             }
-
-            if (value == null) return null;
 
             // Returns null when no resource matches the key.
             return Resources.AppResource.ResourceManager.GetString(value.ToString(), culture);

@@ -265,6 +265,10 @@ namespace InstallerViewModel
             ErrorMessageLine1 = "USB_Error_Message1";
             ErrorMessageLine2 = "USB_Error_Message2";
             ErrorMessageLine3 = "Click_Back_To_Try_Again";
+            ErrorMessage2Visibility = Visibility.Visible;
+            ErrorMessage2ImageVisibility = Visibility.Visible;
+            ErrorMessage3Visibility = Visibility.Visible;
+            ErrorMessage3ImageVisibility = Visibility.Visible;
 			CurrentViewName = Constants.SystemCheckView;
             NextViewName = Constants.SystemCheckView;
             ErrorNoteVisibility = Visibility.Collapsed;
@@ -322,6 +326,8 @@ namespace InstallerViewModel
             ErrorSubLine = "Ethernet_ErrorA_Header";
             ErrorMessageLine1 = "Ethernet_ErrorA_Message1";
             ErrorMessageLine2 = "Click_Back_To_Try_Again";
+            ErrorMessage2Visibility = Visibility.Visible;
+            ErrorMessage2ImageVisibility = Visibility.Visible;
             ErrorMessage3Visibility = Visibility.Collapsed;
             ErrorMessage3ImageVisibility = Visibility.Collapsed;
 			CurrentViewName = Constants.VerifyingConnectionView;

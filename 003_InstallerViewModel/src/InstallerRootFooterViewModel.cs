@@ -1,7 +1,6 @@
 using RenreTix.Utilities;
 using MvvmFramework.Command;
 using System.ComponentModel;
-using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 
@@ -203,7 +202,7 @@ namespace InstallerViewModel
                     return;
                 }
             }
-            Thread.CurrentThread.Abort();
+            Application.Current.Shutdown();
         }
 
         #endregion
