@@ -67,12 +67,13 @@ namespace RenreTix
                         else if (data[i].ToString().Contains(Constants.Byte))
                         {
                             string strData = data[i].ToString().Replace(Constants.Byte, string.Empty);
-                            intLengthOfData = Encoding.ASCII.GetBytes(strData).Length;
+                            // ParseRequest writes the decimal value as a single byte.
+                            intLengthOfData = 1;
                         }
                         else if (data[i].ToString().Contains(Constants.ASCIIFor241))
                         {
                             string strData = data[i].ToString().Replace(Constants.ASCIIFor241, string.Empty);
-                            intLengthOfData = Encoding.ASCII.GetBytes(strData).Length;
+                            intLengthOfData = utfEncoding.GetBytes(strData).Length;
                             // The extra byte is the 241 terminator that ParseRequest appends after
                             // the text.
                             intLengthOfData++;
@@ -80,7 +81,7 @@ namespace RenreTix
                         else if (data[i].ToString().Contains(Constants.ASCIIFor31))
                         {
                             string strData = data[i].ToString().Replace(Constants.ASCIIFor31, string.Empty);
-                            intLengthOfData = Encoding.ASCII.GetBytes(strData).Length;
+                            intLengthOfData = utfEncoding.GetBytes(strData).Length;
                             intLengthOfData++;
                         }
                         else if (data[i].ToString().Contains(Constants.FileSize))

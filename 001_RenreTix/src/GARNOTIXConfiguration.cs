@@ -223,7 +223,7 @@ namespace RenreTix
                         }
 
                         // Frames must start with bytes 27 and 66. A frame of the right length that
-                        // starts otherwise is neither matched nor cleared, and polling goes on.
+                        // starts otherwise is cleared below, and polling goes on.
                         if (response[0] == 27 && response[1] == 66)
                         {
 
@@ -279,6 +279,10 @@ namespace RenreTix
                         GARNOTIXLog.WriteLogMsg("RecieveFirstResponse: Response is not proper");
                         }
                     }
+                    else
+                    {
+                        response = null;
+                    }
                     var endspan = endTime.Subtract(DateTime.Now);
                     RemainingTime = (int)endspan.TotalSeconds;
                     if (RemainingTime < 0)
@@ -304,9 +308,13 @@ namespace RenreTix
                 }
                 GARNOTIXLog.WriteErrorLog(exception);
             }
-             // The port is closed on every exit from polling, whether a match was found, time ran
-             // out or an exception was caught.
-             GarnotixCommunicator.ClosePort();
+             // The port is closed when polling ends without a matching frame. A matched frame
+             // leaves it open, so the rest of the reply can still be read; GetCompleteResponse
+             // closes it afterwards.
+             if (response == null)
+             {
+                 GarnotixCommunicator.ClosePort();
+             }
              // IsRetryCompleted tells callers the wait ran out, judged from RemainingTime as last
              // stored.
              if (RemainingTime<=0)
@@ -420,6 +428,8 @@ namespace RenreTix
             // CurrentCommand is static and set before the request is formed. It names the latest
             // command started by any instance, even if forming then fails.
             CurrentCommand = command;
+            // Cleared first, so a failed open or a throw never returns an earlier send's success.
+            _isRequestSendSuccessfully = false;
             try
             {
             // FormRequest may throw. The catch below logs it and closes the port if it is open.
@@ -450,11 +460,11 @@ namespace RenreTix
                                         request = fileRemaingRequest;
                                         fileRemaingRequest = new byte[Constants.Zero];
                                     }
-                                    // Here every chunk is sent even after one fails, and the
-                                    // status kept is that of the last chunk.
+                                    // A failed chunk ends the transfer, and its status is the
+                                    // one kept.
                                     _isRequestSendSuccessfully = GarnotixCommunicator.SendRequest(request);
                 GARNOTIXLog.WriteLogMsg("SendRequest: Command=" + command+ " Status:" + _isRequestSendSuccessfully.ToString());
-                        } while (fileRemaingRequest.Length != 0);
+                        } while (_isRequestSendSuccessfully && fileRemaingRequest.Length != 0);
                     }
                     else
                         {
@@ -500,12 +510,12 @@ namespace RenreTix
                 {
                     if (_openPortTryCount == 1)
                     {
-                        // Restarting the print spooler is tried once before a second open. The
-                        // nested call sees a count of 2 and cannot restart again. Controlling a
-                        // Windows service needs the matching rights, and a refusal throws into the
-                        // catch below.
+                        // Restarting the print spooler is tried once before a second open, whose
+                        // result is returned. The nested call sees a count of 2 and cannot restart
+                        // again. Controlling a Windows service needs the matching rights, and a
+                        // refusal throws into the catch below.
                         RestartNetSpoolerService();
-                        OpenPort();
+                        return OpenPort();
                     }
                     GARNOTIXLog.WriteLogMsg("Openport is failed");
                     ClosePort();
@@ -533,7 +543,7 @@ namespace RenreTix
         public void RestartNetSpoolerService()
         {
             GARNOTIXLog.WriteLogMsg("RestartNetSpoolerService started");
-            ServiceController sc = new ServiceController("Spooler");
+            using ServiceController sc = new ServiceController("Spooler");
             GARNOTIXLog.WriteLogMsg("RestartNetSpoolerService status=" + sc.Status);
             if (sc.Status == ServiceControllerStatus.Running)
             {
@@ -1281,7 +1291,9 @@ namespace RenreTix
                                 {
                                     okResponse = RecieveFirstResponse(command, true, null, 5);
                                 }
-                                if (okResponse.Length < 0)
+                                // A failed resend leaves the reply empty. A null reply is reported
+                                // by RecieveRemainingResponse.
+                                if (okResponse != null && okResponse.Length == 0)
                                     break;
                                 else
                                     parsedResponse = RecieveRemainingResponse(okResponse, command, data);

@@ -70,11 +70,11 @@ namespace RenreTix
                             {
                                 if ((setKey = key.OpenSubKey("Syranex")) == null)
                                 {
-                                    //Setting Access to full for everyone
+                                    //Setting read access for everyone
                                     setKey = key.CreateSubKey("Syranex");
                                     var rs = new System.Security.AccessControl.RegistrySecurity();
                                     var rule = new System.Security.AccessControl.RegistryAccessRule("EveryOne",
-                                        System.Security.AccessControl.RegistryRights.FullControl,
+                                        System.Security.AccessControl.RegistryRights.ReadKey,
                                         System.Security.AccessControl.InheritanceFlags.ContainerInherit,
                                         System.Security.AccessControl.PropagationFlags.None,
                                         System.Security.AccessControl.AccessControlType.Allow);

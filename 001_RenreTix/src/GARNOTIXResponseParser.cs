@@ -369,19 +369,18 @@ namespace RenreTix
                     if (!(CompatibleConfigCommandsModel.IsMethodCompatibleForCurrentVersion("0x1019")))
                     {
                         var strList = strListSSID.Split(Constants.CommaChar);
-                        // Each comma field is removed with Replace, which removes every occurrence
-                        // of that text. If the same text appears again inside a credential, that
-                        // part is removed too. Remove(0, 4) then drops the four leftover commas.
-                        strListSSID = strListSSID.Replace(strList[0], String.Empty);
-                        strListSSID = strListSSID.Replace(strList[1], String.Empty);
-                        strListSSID = strListSSID.Replace(strList[2], String.Empty);
-                        strListSSID = strListSSID.Replace(strList[3], String.Empty);
+                        // Each comma field is cut from the front, so the same text inside a
+                        // credential is kept. Remove(0, 4) then drops the four commas.
+                        strListSSID = strListSSID.Remove(0, strList[0].Length);
+                        strListSSID = strListSSID.Remove(0, strList[1].Length);
+                        strListSSID = strListSSID.Remove(0, strList[2].Length);
+                        strListSSID = strListSSID.Remove(0, strList[3].Length);
                         strListSSID = strListSSID.Remove(0, 4);
                         if (strListSSID.Contains(Constants.ASCIIFor241Char))
                         {
                             var arr = strListSSID.Split(Constants.ASCIIFor241Char);
                             // The array gets four comma fields plus the 241-separated parts, less
-                            // one, because the first part is empty after the commas are stripped.
+                            // one, because each credential ends in 241 and the last part is empty.
                             arrConnectedSSID = new string[arr.Length + 3];
                             for (int i = 0; i <= 3; i++)
                             {
@@ -396,7 +395,7 @@ namespace RenreTix
                     else
                     {
                         var strList = strListSSID.Split(Constants.CommaChar);
-                        strListSSID = strListSSID.Replace(strList[0], String.Empty);
+                        strListSSID = strListSSID.Remove(0, strList[0].Length);
                         strListSSID = strListSSID.Remove(0, 1);
                         if (strListSSID.Contains(Constants.ASCIIFor31Char))
                         {
@@ -436,7 +435,7 @@ namespace RenreTix
                         var StrList = strListSSID.Split(Constants.CommaChar);
                         if (strListSSID.Contains(Constants.ASCIIFor31Char))
                         {
-                            strListSSID = strListSSID.Replace(StrList[0], string.Empty);
+                            strListSSID = strListSSID.Remove(0, StrList[0].Length);
                             strListSSID = strListSSID.Remove(0, 1);
                             var arr = strListSSID.Split(Constants.ASCIIFor31Char);
                             arrConnectedSSID = new string[arr.Length];
@@ -947,6 +946,12 @@ namespace RenreTix
                 {
                     _parsedResponse.Add(strSKU);
                 }
+                else
+                {
+                    // An unknown SKU keeps its place as an empty model name, so the later items
+                    // keep their indexes.
+                    _parsedResponse.Add(string.Empty);
+                }
                 _parsedResponse.Add(BitConverter.ToUInt16(response.Skip(2).Take(2).ToArray(), 0));
                 _parsedResponse.Add(BitConverter.ToUInt16(response.Skip(4).Take(2).ToArray(), 0));
                 _parsedResponse.Add(BitConverter.ToUInt16(response.Skip(6).Take(2).ToArray(), 0));
@@ -960,9 +965,7 @@ namespace RenreTix
                 // is never zero at this point.
                 if (_parsedResponse.Count > 0)
                 {
-                    // The list indexes assume a known SKU put a string at index 0 ahead of the
-                    // status code. If the SKU is missing from SKUModels, every later item moves up
-                    // by one, and index 5 is then past the end of the list.
+                    // Index 0 is the status code and index 1 the SKU model name.
                     GARNOTIXDataProvider.SKUModel = _parsedResponse[1].ToString();
                     GARNOTIXDataProvider.BootMode = _parsedResponse[5].ToString();
                     GARNOTIXDataProvider.ProtocolVersion = _parsedResponse[4].ToString();

@@ -38,9 +38,8 @@ namespace RenreTix
             var isConnectedtoGARNOTIX = false;
             try
             {
-                // The socket is only disconnected, never closed or disposed, and nothing is done
-                // with it when the connection fails.
-                var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                // The socket is disposed when this block is left, whether or not it connected.
+                using var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 socket.Connect(GARNOTIXDataProvider.BPSIpAddress, 9100);
                 isConnectedtoGARNOTIX = socket.Connected;
 
@@ -132,7 +131,7 @@ namespace RenreTix
         public IPAddress GetNetworkAddress(IPAddress ipAddress, IPAddress subnetMask)
         {
             byte[] broadcastAddress = null;
-            if ((subnetMask != null) || (!Equals(subnetMask, Constants.ZeroIPAddress)))
+            if ((subnetMask != null) && (!Equals(subnetMask, IPAddress.Parse(Constants.ZeroIPAddress))))
             {
                 GARNOTIXLog.WriteLogMsg("GetNetworkAddress:IPAddress=" + ipAddress);
                 GARNOTIXLog.WriteLogMsg("GetNetworkAddress:Subnet=" + subnetMask);
@@ -244,7 +243,7 @@ namespace RenreTix
             var isPingSuccess = false;
             var hostIpAddress = GetIpFromHost(ref host);
             var pingOptions = new PingOptions(128, true);
-            var pingSender = new Ping();
+            using var pingSender = new Ping();
             var data = new byte[32];
             if (HasConnection() && hostIpAddress != null)
             {

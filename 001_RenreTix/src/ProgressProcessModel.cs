@@ -298,7 +298,7 @@ namespace RenreTix
                 {
                     using (MemoryStream memStream = ExtractFromZipInputStream(fileName, zipStream))
                     {
-                        data = memStream.ToArray();
+                        data = memStream?.ToArray();
                     }
                 }
                 return (data);
@@ -315,6 +315,7 @@ namespace RenreTix
                 {
                     using (var memStream = ExtractFromZipInputStream(fileName, zipStream))
                     {
+                        if (memStream != null)
                         using (StreamReader reader = new StreamReader(memStream))
                         {
                             // CopyTo leaves the memory stream positioned at its end. Rewinding to
@@ -487,9 +488,9 @@ namespace RenreTix
                     {
                         double compatibilitySchema;
 
-                        // The text file is parsed with the current culture (no CultureInfo is
-                        // passed), unlike the header path, which uses the invariant culture.
-                        if ((double.TryParse(resultArray[0], out compatibilitySchema) == false) || (compatibilitySchema >= 2.0))
+                        // The text file is parsed with the invariant culture, like the header path,
+                        // so a decimal comma in the user's locale cannot change the result.
+                        if ((double.TryParse(resultArray[0], NumberStyles.Float, CultureInfo.InvariantCulture, out compatibilitySchema) == false) || (compatibilitySchema >= 2.0))
                         {
                             GARNOTIXLog.WriteLogMsg("ReadFWVersionDataFromTxt:Invalid schema");
                             GARNOTIXDataProvider.IsErrorOccured = true;
@@ -498,7 +499,7 @@ namespace RenreTix
 
                         double fwVersion;
 
-                        if (double.TryParse(resultArray[1], out fwVersion) == false)
+                        if (double.TryParse(resultArray[1], NumberStyles.Float, CultureInfo.InvariantCulture, out fwVersion) == false)
                         {
                             GARNOTIXLog.WriteLogMsg("ReadFWVersionDataFromTxt:Invalid firmware version");
                             GARNOTIXDataProvider.IsErrorOccured = true;
@@ -1293,9 +1294,8 @@ namespace RenreTix
                         if ((_parsedResponse.Count > 0) && _parsedResponse[0].Equals(0))
                         {
                             TimeSpan timeSpan = endTime.Subtract(DateTime.Now);
-                            // TimeSpan.Seconds is the seconds field (0 to 59), not the total. For
-                            // example, 1 minute 5 seconds left gives 5.
-                            RemainingTime = int.Parse(timeSpan.Seconds.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                            // The whole time left in seconds: 1 minute 5 seconds left gives 65.
+                            RemainingTime = (int)timeSpan.TotalSeconds;
                             if (RemainingTime < 0)
                             {
 
@@ -1307,7 +1307,7 @@ namespace RenreTix
                         }
 
                         TimeSpan remaining = endTime.Subtract(DateTime.Now);
-                        RemainingTime = int.Parse(remaining.Seconds.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                        RemainingTime = (int)remaining.TotalSeconds;
                         if (RemainingTime < 0)
                         {
                             RemainingTime = 0;
@@ -3350,8 +3350,7 @@ namespace RenreTix
             }
 
             /// <summary>
-            /// Reads the Wi-Fi IP settings. _data is not cleared here, so the previous payload is
-            /// passed along.
+            /// Reads the Wi-Fi IP settings. The read carries no payload, so _data is cleared first.
             /// </summary>
             private bool ProcessGetWiFiSettings()
             {
@@ -3361,6 +3360,7 @@ namespace RenreTix
                     _isRequestSendSuccessfully = false;
                     GARNOTIXLog.WriteLogMsg("ProcessGetWiFiSettings:Started");
                     _garnotixDataProvider.GARNOTIXConfiguration.GetWaitingTime("0x1008");
+                    _data = null;
 
                     return GetWiFiSettingsResponse();
 
@@ -3679,9 +3679,7 @@ namespace RenreTix
 
             /// <summary>
             /// A card that booted in serial-debug mode, not normally, gets the normal-mode message.
-            /// Boot mode "1" under PC Config first sets the safe-mode message, but the next block
-            /// replaces it with the normal-mode message, so in that case the normal-mode text is
-            /// what remains.
+            /// Boot mode "1" under PC Config gets the safe-mode message instead.
             /// </summary>
             private void GetSpecialErrorViewMessages()
             {
@@ -3701,7 +3699,7 @@ namespace RenreTix
                     CurrentInformationMessage = Constants.UnableToBootInSafeModeInformation;
                 }
 
-                if (isSafeModeBoot || (GARNOTIXDataProvider.BootMode == Constants.SerialDebug))
+                else if (GARNOTIXDataProvider.BootMode == Constants.SerialDebug)
                 {
                     CurrentStatus = Constants.UnableToBootInNormalMode;
                     CurrentInformationMessage = Constants.UnableToBootInNormalModeInformation;
@@ -4280,9 +4278,9 @@ namespace RenreTix
                     GARNOTIXLog.WriteErrorLog(exception);
                 }
                 GARNOTIXLog.WriteLogMsg("ProcessGetPrinterPortName(): End");
-                // Element 0 is read outside the try, so this needs a parsed response from this or
-                // an earlier command. A result other than 0 forces error code 2.
-                if (!_parsedResponse[Constants.Zero].Equals(Constants.Zero))
+                // Element 0 is judged only when this request was sent and answered. A result other
+                // than 0 forces error code 2.
+                if (_isRequestSendSuccessfully && (_parsedResponse.Count > 0) && !_parsedResponse[Constants.Zero].Equals(Constants.Zero))
                 {
                     GARNOTIXDataProvider.IsErrorOccured = true;
                     GARNOTIXDataProvider.Errorcode = 2;

@@ -101,7 +101,7 @@ namespace RenreTix
                 doc.Load(Constants.Xmlfilepath); // loads the XML config file
 
                 // to read the items from xml file
-                XmlTextReader textReader = new XmlTextReader(Constants.Xmlfilepath);
+                using XmlTextReader textReader = new XmlTextReader(Constants.Xmlfilepath);
 
                 // A section reader returns with the reader on the section's closing tag. That tag
                 // has the same Name as the opening tag, so without the flags the same section

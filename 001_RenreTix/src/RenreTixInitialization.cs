@@ -52,7 +52,10 @@ namespace RenreTix
             _globalSettingsProvider.CurentWindowsOS = GetCurrentWindowsOS();
 
             // Bonjour counts as installed when its registry key exists under HKLM.
-            _globalSettingsProvider.IsBonjourInstalled = Registry.LocalMachine.OpenSubKey(@"Software\Apple Inc.\Bonjour") != null;
+            using (var bonjourKey = Registry.LocalMachine.OpenSubKey(@"Software\Apple Inc.\Bonjour"))
+            {
+                _globalSettingsProvider.IsBonjourInstalled = bonjourKey != null;
+            }
 
 
             if (invokedViewModel != "ConfigUtilityRootViewModel")
@@ -192,16 +195,15 @@ namespace RenreTix
                     if (!File.Exists(targetPath))
                     {
                         File.Copy(fileName, targetPath);
-                        // AddFontResource returns the number of fonts added; 0 is logged as
-                        // already installed.
+                        // AddFontResource returns the number of fonts added; 0 means it failed.
                         int result = Win32ApiHelper.AddFontResource(fileName);
-                        if (result < 0)
+                        if (result == 0)
                         {
                             GARNOTIXLog.WriteLogMsg(new Win32Exception(Marshal.GetLastWin32Error()).Message);
                         }
                         else
                         {
-                            GARNOTIXLog.WriteLogMsg(result == 0 ? "Font is already installed." : "Font installed successfully.");
+                            GARNOTIXLog.WriteLogMsg("Font installed successfully.");
                         }
 
                         // Broadcasts WM_FONTCHANGE so running applications reload their font
@@ -218,7 +220,7 @@ namespace RenreTix
                         }
 
                         // Registers the font in the fonts section of the profile so it persists.
-                        if (!Win32ApiHelper.WriteProfileString("fonts", familyName + "(TrueType)", fName))
+                        if (!Win32ApiHelper.WriteProfileString("fonts", familyName + " (OpenType)", fName))
                         {
                             GARNOTIXLog.WriteLogMsg(new Win32Exception(Marshal.GetLastWin32Error()).Message);
                         }

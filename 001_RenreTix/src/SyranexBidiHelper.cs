@@ -223,8 +223,8 @@ namespace RenreTix
             // Only output entry 0 is read, so any further entries in the reply are ignored.
             iBidiRequest.GetOutputData(0, out gPtSchema, out pNumType, out BinDataBuf, out BinDataCnt);
 
-            if (gPtSchema.Length > 0)
-                Marshal.FreeCoTaskMem(Marshal.StringToHGlobalUni(gPtSchema));
+            if (!string.IsNullOrEmpty(gPtSchema))
+                Marshal.FreeHGlobal(Marshal.StringToHGlobalUni(gPtSchema));
 
             // A reply with no binary data gives null, not an empty array.
             if (BinDataCnt != 0)
@@ -259,8 +259,8 @@ namespace RenreTix
 
             iBidiRequest.GetOutputData(0, out gPtSchema, out pNumType, out BinDataBuf, out BinDataCnt);
 
-            if (gPtSchema.Length > 0)
-                Marshal.FreeCoTaskMem(Marshal.StringToHGlobalUni(gPtSchema));
+            if (!string.IsNullOrEmpty(gPtSchema))
+                Marshal.FreeHGlobal(Marshal.StringToHGlobalUni(gPtSchema));
 
             if (BinDataCnt != 0)
             {
@@ -296,8 +296,8 @@ namespace RenreTix
 
             iBidiRequest.GetOutputData(0, out gPtSchema, out pNumType, out BinDataBuf, out BinDataCnt);
 
-            if (gPtSchema.Length > 0)
-                Marshal.FreeCoTaskMem(Marshal.StringToHGlobalUni(gPtSchema));
+            if (!string.IsNullOrEmpty(gPtSchema))
+                Marshal.FreeHGlobal(Marshal.StringToHGlobalUni(gPtSchema));
 
             if (BinDataCnt != 0)
             {
@@ -322,10 +322,11 @@ namespace RenreTix
         private static void SendCommand(BidiCommand command, byte[] dataToWrite, IBidiSpl iBidiSpl, IBidiRequest iBidiRequest)
         {
             iBidiRequest.SetSchema(command.SchemaName);
+            IntPtr hBuffPtr = IntPtr.Zero;
             // Type 7 is passed as the input data type for the raw bytes.
             if (dataToWrite != null && dataToWrite.Length != 0)
             {
-                IntPtr hBuffPtr = Marshal.AllocCoTaskMem(dataToWrite.Length);
+                hBuffPtr = Marshal.AllocCoTaskMem(dataToWrite.Length);
                 Marshal.Copy(dataToWrite, 0, hBuffPtr, dataToWrite.Length);
                 iBidiRequest.SetInputData(7, hBuffPtr, dataToWrite.Length);
             }
@@ -357,6 +358,11 @@ namespace RenreTix
                     if (e.ErrorCode != unchecked((int)0x80070000))
                         throw;
                 }
+            }
+            finally
+            {
+                // The input buffer is no longer needed once SendRecv has returned.
+                Marshal.FreeCoTaskMem(hBuffPtr);
             }
         }
 

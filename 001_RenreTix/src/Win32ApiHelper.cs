@@ -23,11 +23,11 @@ namespace RenreTix
         public static extern int SendMessage(IntPtr hWnd, int wMsg, IntPtr wParam, IntPtr lParam);
 
 
-        [DllImport("kernel32.dll")]
+        [DllImport("kernel32.dll", SetLastError = true)]
         public static extern bool WriteProfileString(string lpAppName, string lpKeyName, string lpString);
 
 
-        [DllImport("setupapi.dll")]
+        [DllImport("setupapi.dll", SetLastError = true)]
 
         public static extern bool SetupCopyOEMInf(
                 string sourceInfFileName,
@@ -237,7 +237,7 @@ namespace RenreTix
                     foreach (var printer in selectedPrinters)
                     {
                         if (printer[Constants.WorkOffline].ToString().ToLower().Equals(Constants.True) ||
-                            printer[Constants.PrinterStatus].Equals(7))
+                            Convert.ToInt32(printer[Constants.PrinterStatus]) == 7)
                         {
                             GARNOTIXDataProvider.IsPrinterOnline = false;
                             GARNOTIXDataProvider.IsErrorOccured = true;
@@ -292,7 +292,7 @@ namespace RenreTix
                                 GARNOTIXLog.WriteLogMsg("printer offline: " + current[Constants.WorkOffline]);
                                 GARNOTIXLog.WriteLogMsg("printer PrinterStatus: " + current[Constants.PrinterStatus]);
                                 if (current[Constants.WorkOffline].ToString().ToLower().Equals(Constants.True) ||
-                                    current[Constants.PrinterStatus].Equals(7))
+                                    Convert.ToInt32(current[Constants.PrinterStatus]) == 7)
                                 {
                                     GARNOTIXDataProvider.IsPrinterOnline = false;
                                     GARNOTIXDataProvider.IsErrorOccured = true;

@@ -1,7 +1,9 @@
 // The configuration utility's workflows, run as its view models run them, the card answered by Simulator.xml.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using Ionic.Zip;
 using RenreTix;
@@ -177,6 +179,30 @@ public class PCConfigWorkflowTests : IDisposable
         Assert.Equal("SyranexOffice", ((Dictionary<string, string>)GARNOTIXDataProvider.WiFiScanList[0])["SSID"]);
         Assert.Equal("SyranexOffice", GARNOTIXDataProvider.ConnectedSSIDList["SSID"]);
         Assert.Equal("WPA2 AES", GARNOTIXDataProvider.ConnectedSSIDList["NetworkAutehnticationType"]);
+    }
+
+    [Fact]
+    public void TheConnectedNetworkKeepsNamesAndCredentialsHoldingTheFieldTexts()
+    {
+        // Loaded as a workflow loads it before its first step.
+        CompatibleConfigCommandsModel.GetConfigCommandsAndComaptibleVersionList();
+        var parser = new GARNOTIXResponseParser();
+        Func<string, byte[]> reply = text => text.Select(c => (byte)c).ToArray();
+
+        // Status, then the fields each ended by character 31.
+        GARNOTIXDataProvider.FirmwareVersion = 1.8;
+        parser.ParseRemainingBytesOfResponse("0x1015", reply("1,Office1\u001FWPA2 AES\u001Fpass1\u001F"));
+        Assert.Equal("Office1", GARNOTIXDataProvider.ConnectedSSIDList["SSID"]);
+        Assert.Equal("pass1", GARNOTIXDataProvider.ConnectedSSIDList["PassKey"]);
+        parser.ParseRemainingBytesOfResponse("0x1015", reply("1,Corp1\u001FWPA2-EAP\u001FPEAP\u001Fuser1\u001Fpw1\u001Fkey1\u001F"));
+        Assert.Equal("Corp1", GARNOTIXDataProvider.ConnectedSSIDList["SSID"]);
+        Assert.Equal("user1", GARNOTIXDataProvider.ConnectedSSIDList["UserName"]);
+        // Older cards: four comma fields, then the credentials each ended by character 241.
+        GARNOTIXDataProvider.FirmwareVersion = 1.6;
+        parser.ParseRemainingBytesOfResponse("0x1015", reply("1,Corp,WPA2-EAP,PEAP,Corp-user\u00F1PEAP-pw\u00F1key\u00F1"));
+        Assert.Equal("Corp-user", GARNOTIXDataProvider.ConnectedSSIDList["UserName"]);
+        Assert.Equal("PEAP-pw", GARNOTIXDataProvider.ConnectedSSIDList["Password"]);
+        Assert.Equal("key", GARNOTIXDataProvider.ConnectedSSIDList["Private_Key_Password"]);
     }
 
     private static void SelectOpenNetwork()
@@ -401,7 +427,16 @@ public class PCConfigWorkflowTests : IDisposable
     [Fact]
     public void FWUpgradeTransfersTheImageFromTheSelectedPackage()
     {
-        UpgradeFrom(3);
+        // The package's version text is read alike where decimals are written with a comma.
+        CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            UpgradeFrom(3);
+        }
+        finally
+        {
+            CultureInfo.DefaultThreadCurrentCulture = null;
+        }
 
         Assert.False(GARNOTIXDataProvider.IsErrorOccured);
         // The transfer command (0x0013) carried the image from the package.

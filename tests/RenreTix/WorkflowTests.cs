@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -81,6 +82,21 @@ public class WorkflowTests
     }
 
     [Fact]
+    public void WiFiScanListWorkFlowReadsACardOfAnUnknownModel()
+    {
+        GARNOTIXDataProvider.FirmwareVersion = 0;
+
+        // SKU 2313 is not in the model table.
+        using (SimulatorFixture.Answer("Initializing", "Response2", "9,9,1,0,70,0,2,0,1"))
+        {
+            SimulatorFixture.RunWorkflow("WiFiScanListWorkFlow");
+        }
+
+        Assert.Equal(string.Empty, GARNOTIXDataProvider.SKUModel);
+        Assert.Equal(1.7, GARNOTIXDataProvider.FirmwareVersion);
+    }
+
+    [Fact]
     public void WiFiWorkFlowConnectsTheCardAndReadsItsPortAndAddress()
     {
         GARNOTIXDataProvider.CurrentSelectedWiFiList = null;
@@ -98,6 +114,32 @@ public class WorkflowTests
         Assert.Equal("GARNOTIX_3C4D5E", GARNOTIXDataProvider.PrinterPortName);
         Assert.Equal(IPAddress.Loopback, GARNOTIXDataProvider.BPSIpAddress);
         Assert.Equal(Constants.AnalyzingIPAddress, statuses.Last());
+    }
+
+    [Fact]
+    public void CommandPacketsCountTheBytesTheyCarry()
+    {
+        var packet = new GARNOTIXConfigCommandCreator().FormRequest("0x100E", new ArrayList { "Café" + Constants.ASCIIFor31, Constants.Byte + "255" }, null);
+
+        // The length field counts the command code and every data byte after it.
+        Assert.Equal(2 + 6 + 1, BitConverter.ToInt32(packet, 2));
+        Assert.Equal(packet.Length - 6, BitConverter.ToInt32(packet, 2));
+    }
+
+    [Fact]
+    public void ARequestIsNotReportedSentWhenThePortDoesNotOpen()
+    {
+        var configuration = RenreTixInitialization.GarnotixDataProvider.GARNOTIXConfiguration;
+        configuration.GetWaitingTime("0x0036");
+        Assert.True(configuration.SendRequest("0x0036", null, null));
+
+        using (SimulatorFixture.Answer("OpenPort", "Value", "0"))
+        {
+            Assert.False(configuration.SendRequest("0x0036", null, null));
+        }
+        Assert.True(GARNOTIXDataProvider.IsErrorOccured);
+        Assert.Equal(1, GARNOTIXDataProvider.Errorcode);
+        GARNOTIXDataProvider.IsErrorOccured = false;
     }
 
     [Fact]

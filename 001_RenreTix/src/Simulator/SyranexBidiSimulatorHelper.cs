@@ -301,7 +301,7 @@ namespace RenreTix.Simulator
         {
             _simulatorDoc.Load(Constants.SimulatorXmlfilepath);
             _elemList = _simulatorDoc.GetElementsByTagName("ReadCurrentFWVersionFromFileData");
-            return Convert.ToDouble(_elemList[0].Attributes != null ? _elemList[0].Attributes["Value"].Value : null);
+            return Convert.ToDouble(_elemList[0].Attributes != null ? _elemList[0].Attributes["Value"].Value : null, System.Globalization.CultureInfo.InvariantCulture);
         }
         #endregion
     }

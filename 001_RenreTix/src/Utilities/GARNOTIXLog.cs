@@ -33,14 +33,14 @@ namespace RenreTix.Utilities
                 // Path.GetTempPath already ends in a separator, so this path holds a doubled
                 // backslash, which Windows accepts.
                 string strPath = (invokedVm == "InstallerRootViewModel") ? Path.GetTempPath() + "\\GARNOTIXSyranexInstallerLog.txt" : Path.GetTempPath() + "\\GARNOTIXConfigUtilityLog.txt";
+                // Set before the delete, so a locked old log is appended to instead of dropping
+                // every later write.
+                _strPathName = strPath;
                 // Deleting here means each run starts a fresh log; both writers only ever append.
                 if (File.Exists(strPath))
                 {
                     File.Delete(strPath);
                 }
-                // Set only after the delete succeeds, so a locked old log leaves the path unset
-                // and later writes are silently dropped.
-                _strPathName = strPath;
             }
             catch { }
         }
@@ -58,15 +58,14 @@ namespace RenreTix.Utilities
             {
                 // Opening in append mode per call keeps no handle between writes, at the cost of
                 // reopening the file for every entry.
-                StreamWriter streamWriter = new StreamWriter(_strPathName, true);
+                using StreamWriter streamWriter = new StreamWriter(_strPathName, true);
                 // Source, TargetSite and StackTrace are null for an exception that was never
-                // thrown; the null access lands in the catch and the entry is lost.
+                // thrown; the null access lands in the catch and the entry is lost, but the
+                // writer is still released.
                 streamWriter.WriteLine("Source        : {0}", objException.Source.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim());
                 streamWriter.WriteLine("Method        : {0}", objException.TargetSite.Name.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 streamWriter.WriteLine("Log Message   : {0}", objException.Message.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim());
                 streamWriter.WriteLine("Stack Trace   : {0}", objException.StackTrace.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim());
-                // Close is skipped when a line throws, leaving the writer to be released only by
-                // finalization.
                 streamWriter.Close();
             }
             catch { }
@@ -80,13 +79,12 @@ namespace RenreTix.Utilities
         {
             try
             {
-                StreamWriter sw = new StreamWriter(_strPathName, true);
+                using StreamWriter sw = new StreamWriter(_strPathName, true);
                 DateTime time = DateTime.Now;
                 // DateTime.Now is already local, so this conversion leaves the value unchanged.
                 time = time.ToLocalTime();
-                // The format "hh" is a 12-hour clock with no AM/PM marker, so 09:15 and 21:15 both
-                // print as 09:15:00.
-                sw.WriteLine("{0} {1}", time.ToString("hh:mm:ss"), msg.Trim());
+                // The format "HH" is a 24-hour clock, so 09:15 and 21:15 stay apart.
+                sw.WriteLine("{0} {1}", time.ToString("HH:mm:ss"), msg.Trim());
                 sw.Close();
             }
             catch { }
