@@ -28,7 +28,7 @@ namespace PrintEngine.Common.Extensions
         {
             const int bufferSize = 1024;
             // The buffer length must match bufferSize, because bufferSize is passed to Read.
-            var buffer = new byte[1024];
+            var buffer = new byte[bufferSize];
 
             if (stream.CanSeek)
             {
