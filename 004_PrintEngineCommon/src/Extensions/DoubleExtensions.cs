@@ -196,12 +196,9 @@ namespace PrintEngine.Common.Extensions
             return NormalizePeriodicValue(degrees, 360.0);
         }
 
-        /// <summary>
-        /// The parameter is in radians despite its name.
-        /// </summary>
-        public static double NormalizeRadians(this double degrees)
+        public static double NormalizeRadians(this double radians)
         {
-            return NormalizePeriodicValue(degrees, 2.0 * Math.PI);
+            return NormalizePeriodicValue(radians, 2.0 * Math.PI);
         }
 
         public static double DotsToPoints(this double dots)
