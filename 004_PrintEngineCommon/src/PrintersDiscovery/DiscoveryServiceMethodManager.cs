@@ -78,7 +78,7 @@ namespace PrintersDiscovery
                 {
                     // If any link in this chain is absent, such as a missing DIRECT_PRINT method,
                     // the chain throws. The outer catch then returns false.
-                    var result =
+                    var discoveryServices =
                         XDocument.Load(filePath)
                                  .Element("PrinterData")
                                  .Element("discoveryMethods")
@@ -87,7 +87,7 @@ namespace PrintersDiscovery
                                  .Element("DiscoveryServices")
                                  .Elements("DiscoveryService");
 
-                    foreach (var element in result)
+                    foreach (var element in discoveryServices)
                     {
                         try
                         {
@@ -157,9 +157,9 @@ namespace PrintersDiscovery
         {
             lock (_lockObject)
             {
-                foreach (DiscoveryServiceMethodManager dmw in _discoveryServiceMethodManager)
+                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManager)
                 {
-                    dmw.DoStartGettingPrinterEnumerationHints(printerEnumerationHintsDelegate);
+                    discoveryManager.DoStartGettingPrinterEnumerationHints(printerEnumerationHintsDelegate);
                 }
             }
         }
@@ -168,9 +168,9 @@ namespace PrintersDiscovery
         {
             lock (_lockObject)
             {
-                foreach (DiscoveryServiceMethodManager dmw in _discoveryServiceMethodManager)
+                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManager)
                 {
-                    dmw.DoStopGettingPrinterEnumerationHints(printerEnumerationHintsDelegate);
+                    discoveryManager.DoStopGettingPrinterEnumerationHints(printerEnumerationHintsDelegate);
                 }
             }
         }
@@ -184,11 +184,11 @@ namespace PrintersDiscovery
         {
             lock (_lockObject)
             {
-                foreach (DiscoveryServiceMethodManager dmw in _discoveryServiceMethodManager)
+                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManager)
                 {
                     try
                     {
-                        dmw.DoStopPrinterDiscoveryService();
+                        discoveryManager.DoStopPrinterDiscoveryService();
                     }
                     catch (Exception ex)
                     {
