@@ -20,7 +20,7 @@ namespace PrintersDiscovery
         /// started. StartPrinterDiscoveryServices replaces the whole array instead of changing it
         /// in place.
         /// </summary>
-        private static DiscoveryServiceMethodManager[] _discoveryServiceMethodManager = new DiscoveryServiceMethodManager[0];
+        private static DiscoveryServiceMethodManager[] _discoveryServiceMethodManagers = new DiscoveryServiceMethodManager[0];
         private static readonly object _lockObject = new object();
 
         private DiscoveryServiceMethodManager(string discoveryProviderName, Type discoveryServiceType)
@@ -138,12 +138,12 @@ namespace PrintersDiscovery
 
                     // Services started before the failure are kept, so
                     // StopPrinterDiscoveryServices can still stop them.
-                    _discoveryServiceMethodManager = discoveryManagers.ToArray();
+                    _discoveryServiceMethodManagers = discoveryManagers.ToArray();
 
                     return false;
                 }
 
-                _discoveryServiceMethodManager = discoveryManagers.ToArray();
+                _discoveryServiceMethodManagers = discoveryManagers.ToArray();
 
                 return true;
             }
@@ -157,7 +157,7 @@ namespace PrintersDiscovery
         {
             lock (_lockObject)
             {
-                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManager)
+                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManagers)
                 {
                     discoveryManager.DoStartGettingPrinterEnumerationHints(printerEnumerationHintsDelegate);
                 }
@@ -168,7 +168,7 @@ namespace PrintersDiscovery
         {
             lock (_lockObject)
             {
-                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManager)
+                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManagers)
                 {
                     discoveryManager.DoStopGettingPrinterEnumerationHints(printerEnumerationHintsDelegate);
                 }
@@ -184,7 +184,7 @@ namespace PrintersDiscovery
         {
             lock (_lockObject)
             {
-                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManager)
+                foreach (DiscoveryServiceMethodManager discoveryManager in _discoveryServiceMethodManagers)
                 {
                     try
                     {
@@ -196,7 +196,7 @@ namespace PrintersDiscovery
                     }
                 }
 
-                _discoveryServiceMethodManager = new DiscoveryServiceMethodManager[0];
+                _discoveryServiceMethodManagers = new DiscoveryServiceMethodManager[0];
             }
         }
 
@@ -210,7 +210,7 @@ namespace PrintersDiscovery
 
         public static DiscoveryServiceMethodManager[] DiscoveryServiceMethodManagers
         {
-            get { return _discoveryServiceMethodManager; }
+            get { return _discoveryServiceMethodManagers; }
         }
 
         /// <summary>
