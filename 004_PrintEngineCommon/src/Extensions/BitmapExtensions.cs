@@ -59,10 +59,10 @@ namespace PrintEngine.Common.Extensions
 
             // Caps the scan at 125000 pixels. Larger images are only partly sampled, from the top
             // rows.
-            const int count = 125000;
-            int totalColorLength = count * bytesPerPixel;
+            const int maxPixelCount = 125000;
+            int totalColorLength = maxPixelCount * bytesPerPixel;
             //Make sure we don't throw an exception by reading too many bytes. 
-            if (count * bytesPerPixel > pixels.Length)
+            if (maxPixelCount * bytesPerPixel > pixels.Length)
             {
                 //find the largest number of bytes, that are multiples of bytesPerPixel
                 if (pixels.Length % bytesPerPixel != 0)
