@@ -20,9 +20,9 @@ namespace PrintEngine.Common
          }
 
          // A null reason is formatted as an empty string.
-         var str = string.Format(Resources.PrintEngineConnectExceptionError, reason);
+         var message = string.Format(Resources.PrintEngineConnectExceptionError, reason);
 
-         printerCommunicationErrors.Add(new PrinterCommunicationError(str, exception));
+         printerCommunicationErrors.Add(new PrinterCommunicationError(message, exception));
       }
 
       public static void AddReadError(this List<PrinterCommunicationError> printerCommunicationErrors, string reason,
@@ -33,9 +33,9 @@ namespace PrintEngine.Common
             return;
          }
 
-         var str = string.Format(Resources.PrintEngineReadExceptionError, reason);
+         var message = string.Format(Resources.PrintEngineReadExceptionError, reason);
 
-         printerCommunicationErrors.Add(new PrinterCommunicationError(str, exception));
+         printerCommunicationErrors.Add(new PrinterCommunicationError(message, exception));
       }
 
       public static void AddWriteError(this List<PrinterCommunicationError> printerCommunicationErrors,
@@ -46,9 +46,9 @@ namespace PrintEngine.Common
             return;
          }
 
-         var str = string.Format(Resources.PrintEngineWriteExceptionError, reason);
+         var message = string.Format(Resources.PrintEngineWriteExceptionError, reason);
 
-         printerCommunicationErrors.Add(new PrinterCommunicationError(str, exception));
+         printerCommunicationErrors.Add(new PrinterCommunicationError(message, exception));
       }
 
       /// <summary>
@@ -62,9 +62,9 @@ namespace PrintEngine.Common
             return;
          }
 
-         var str = string.Format(Resources.PrintEngineBidiExceptionError, reason);
+         var message = string.Format(Resources.PrintEngineBidiExceptionError, reason);
 
-         printerCommunicationErrors.Add(new PrinterCommunicationError(str, exception));
+         printerCommunicationErrors.Add(new PrinterCommunicationError(message, exception));
       }
    }
 }
