@@ -30,32 +30,29 @@ namespace PrintersDiscovery
 
         static List<PrinterNameWithContext> FindAllConnectedUSBPrinters(bool clearCache = false)
         {
-            var rc = DiscoveryManager.EnumerateDiscoveredPrinters(
+            return DiscoveryManager.EnumerateDiscoveredPrinters(
                 new string[] { Constants.DIRECT_PRINT_PROVIDER_USB },
                 clearCache);
-            return rc;
         }
 
         public static List<PrinterNameWithContext> FindAllConnectedEthernetPrinters(bool clearCache = false)
         {
             // Network here covers both Bonjour and manual entries, Bonjour results first.
-            var rc = DiscoveryManager.EnumerateDiscoveredPrinters(
+            return DiscoveryManager.EnumerateDiscoveredPrinters(
                 new string[] { Constants.DIRECT_PRINT_PROVIDER_BONJOUR, Constants.DIRECT_PRINT_PROVIDER_MANUAL },
                 clearCache);
-            return rc;
         }
 
         public static List<PrinterNameWithContext> FindAllManuallyDefinedPrinters(bool clearCache = false)
         {
-            var rc = DiscoveryManager.EnumerateDiscoveredPrinters(
+            return DiscoveryManager.EnumerateDiscoveredPrinters(
                 new string[] { Constants.DIRECT_PRINT_PROVIDER_MANUAL },
                 clearCache);
-            return rc;
         }
 
         static List<PrinterNameWithContext> FindAllConnectedPrinters(bool clearCache)
         {
-            var rc = DiscoveryManager.EnumerateDiscoveredPrinters(
+            return DiscoveryManager.EnumerateDiscoveredPrinters(
                 new string[] 
                 {
                     Constants.DIRECT_PRINT_PROVIDER_MANUAL, 
@@ -63,7 +60,6 @@ namespace PrintersDiscovery
                     Constants.DIRECT_PRINT_PROVIDER_USB
                 },
                 clearCache);
-            return rc;
         }
 
         public enum PrintersType
