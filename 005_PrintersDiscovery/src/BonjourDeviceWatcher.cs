@@ -723,7 +723,7 @@ namespace PrintersDiscovery
 
       private static Dictionary<String,String> CreateDiscoveredBonjourPrinterInfo(DiscoveredBonjourDeviceRecord discoveredBonjourPrinter)
       {
-         var discoveredBonjourPrinterInfo = new Dictionary<String,String>
+         return new Dictionary<String,String>
                                             {
                                                {Constants.PrinterName, discoveredBonjourPrinter.PrinterName},
                                                {Constants.DevicePath,  String.Empty},
@@ -733,7 +733,6 @@ namespace PrintersDiscovery
                                                {Constants.PortName,    String.Empty},
                                                {Constants.DoNotKeepIfDriverUnknownKeyName, Constants.DoNotKeepIfDriverUnknownKeyValueTrue}
                                             };
-         return discoveredBonjourPrinterInfo;
       }
 
       private static List<PrinterNameWithContext> EnumerateBonjourPrinters()
