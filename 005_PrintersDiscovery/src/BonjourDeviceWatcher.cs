@@ -20,7 +20,7 @@ namespace PrintersDiscovery
       /// Service type browsed for; only services that advertise raw page-description-language
       /// printing are found.
       /// </summary>
-      private const string BonjourDomainFilterForPrinting = "_pdl-datastream._tcp";
+      private const string BonjourServiceTypeForPrinting = "_pdl-datastream._tcp";
 
       private static object _lockObject = new Object();
 
@@ -333,7 +333,7 @@ namespace PrintersDiscovery
             {
                _bonjourServiceBrowser = _bonjourServiceConnection.Browse(0,
                                                                          0,
-                                                                         BonjourDomainFilterForPrinting,
+                                                                         BonjourServiceTypeForPrinting,
                                                                          null,
                                                                          _dnsEventManagerHelper.DNSSDEventManager);
             }
