@@ -11,9 +11,9 @@ namespace PrintersDiscovery
         /// <summary>
         /// Unknown enum values yield an empty list instead of throwing.
         /// </summary>
-        public static List<PrinterNameWithContext> EnumSyranexDirectPrintPrinters(PrintersType enumType, bool clearCache = false)
+        public static List<PrinterNameWithContext> EnumSyranexDirectPrintPrinters(PrintersType printersType, bool clearCache = false)
         {
-            switch (enumType)
+            switch (printersType)
             {
                 case PrintersType.OnlyUSB:
                     return FindAllConnectedUSBPrinters(clearCache);
