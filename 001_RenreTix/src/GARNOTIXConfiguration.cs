@@ -636,30 +636,30 @@ namespace RenreTix
                 switch (command)
                 {
                     case "0x0000":
-                        BPSWaitTime = 30;
+                        BPSWaitTime = Constants.BPSReadyWaitingTime;
                         break;
                     case "0x1802":
-                        BPSWaitTime = 120;
+                        BPSWaitTime = Constants.GetEthSettingWaitingTime;
                         break;
                     case "0x1008":
-                        BPSWaitTime = 130;
+                        BPSWaitTime = Constants.GetWiFiSettingWaitingTime;
                         break;
                     case "0x100C":
-                        BPSWaitTime = 60;
+                        BPSWaitTime = Constants.GetSSIDWaitingTime;
                         break;
                     case "0x100E":
                     case "0x101A":
-                        BPSWaitTime = 200;
+                        BPSWaitTime = Constants.GetConnectSSIDWaitingTime;
                         break;
                     case "0x1019":
                     case "0x1018":
-                        BPSWaitTime = 160;
+                        BPSWaitTime = Constants.GetConnectEnterpriseSSIDWaitingTime;
                         break;
                     case "0x0024":
                     case "0x0022":
                     case "0x0023":
                     case "0x0021":
-                        BPSWaitTime = 120;
+                        BPSWaitTime = Constants.GetMACWaitingTime;
                         break;
                     case "0x1103":
                     case "0x1102":
@@ -667,7 +667,7 @@ namespace RenreTix
                     case "0x1801":
                     case "0x0801":
                     case "0x1101":
-                        BPSWaitTime = 120;
+                        BPSWaitTime = Constants.SetStatusDelayTime;
                         break;
                     case "0x180C":
                     case "0x1808":
@@ -676,14 +676,14 @@ namespace RenreTix
                     case "0x0800":
                     case "0x1100":
                     case "0x0006":
-                        BPSWaitTime = 120;
+                        BPSWaitTime = Constants.GetStatusDelayTime;
                         break;
                     case "0x0017":
-                        BPSWaitTime = 60;
+                        BPSWaitTime = Constants.SetFactoryDefaultDelayTime;
                         break;
 
                     default:
-                        BPSWaitTime = 60;
+                        BPSWaitTime = Constants.DefaultWaitingTime;
                         break;
                 }
                 GARNOTIXLog.WriteLogMsg("GetWaitingTime:" + BPSWaitTime);
