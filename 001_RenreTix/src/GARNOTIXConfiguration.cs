@@ -104,9 +104,9 @@ namespace RenreTix
                             // Reads byte 9 of the status frame, so the frame must be longer than 9
                             // bytes. For 0x1008 a 41 there is recorded as error code 41,
                             // overriding what parsing stored.
-                            if (command == "0x1008" && firstResponse[9] == 41)
+                            if (command == "0x1008" && firstResponse[9] == Constants.DHCPNotSupported)
                             {
-                                GARNOTIXDataProvider.Errorcode = 41;
+                                GARNOTIXDataProvider.Errorcode = Constants.DHCPNotSupported;
                             }
                             // An empty parsed list leaves the result false and sets no error code
                             // here.
@@ -125,7 +125,7 @@ namespace RenreTix
                                     if(((int) parsedResponse[0] == 4) || ((int) parsedResponse[0] == 105))
                                     {
                                         GARNOTIXDataProvider.IsErrorOccured = true;
-                                        GARNOTIXDataProvider.Errorcode = 2;
+                                        GARNOTIXDataProvider.Errorcode = Constants.GenericResponseErrorCode;
                                     }
                                 }
 
@@ -139,7 +139,7 @@ namespace RenreTix
                                 _isGotResponseSuccessfully = false;
                                 GARNOTIXLog.WriteLogMsg("GetCompleteResponse:Status" + _isGotResponseSuccessfully);
                                 GARNOTIXDataProvider.IsErrorOccured = true;
-                                GARNOTIXDataProvider.Errorcode = 2;
+                                GARNOTIXDataProvider.Errorcode = Constants.GenericResponseErrorCode;
                                 GARNOTIXLog.WriteLogMsg("Error Code: " + GARNOTIXDataProvider.Errorcode);
                             }
                         }
@@ -355,7 +355,7 @@ namespace RenreTix
                     // A null first frame is reported as error code 1 and the port is closed.
                     GARNOTIXDataProvider.IsErrorOccured = true;
                     ClosePort();
-                    GARNOTIXDataProvider.Errorcode = 1;
+                    GARNOTIXDataProvider.Errorcode = Constants.GenericUSBErrorCode;
                 }
             }
             catch (Exception exception)
@@ -478,7 +478,7 @@ namespace RenreTix
                     {
                         ClosePort();
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 1;
+                        GARNOTIXDataProvider.Errorcode = Constants.GenericUSBErrorCode;
                     }
                 }
             catch (Exception exception)
@@ -522,7 +522,7 @@ namespace RenreTix
                     // Error code 1 marks a port or send failure, the same code SendRequest and
                     // RecieveRemainingResponse use.
                     GARNOTIXDataProvider.IsErrorOccured = true;
-                    GARNOTIXDataProvider.Errorcode = 1;
+                    GARNOTIXDataProvider.Errorcode = Constants.GenericUSBErrorCode;
                 }
             }
             catch (Exception exception)

@@ -934,7 +934,7 @@ namespace RenreTix
                 if (zeroValueCounter == response.Length)
                 {
                     GARNOTIXDataProvider.IsErrorOccured = true;
-                    GARNOTIXDataProvider.Errorcode = 2;
+                    GARNOTIXDataProvider.Errorcode = Constants.GenericResponseErrorCode;
                     return;
                 }
                 // The SKU is read in the machine's byte order with no reversal. On little-endian

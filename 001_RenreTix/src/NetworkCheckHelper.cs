@@ -40,7 +40,7 @@ namespace RenreTix
             {
                 // The socket is disposed when this block is left, whether or not it connected.
                 using var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                socket.Connect(GARNOTIXDataProvider.BPSIpAddress, 9100);
+                socket.Connect(GARNOTIXDataProvider.BPSIpAddress, Constants.PortNumber);
                 isConnectedtoGARNOTIX = socket.Connected;
 
                 if (isConnectedtoGARNOTIX)
@@ -51,13 +51,13 @@ namespace RenreTix
                 else
                 {
                     GARNOTIXDataProvider.IsErrorOccured = true;
-                    GARNOTIXDataProvider.Errorcode = 101;
+                    GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                 }
             }
             catch (Exception ex)
             {
                 GARNOTIXDataProvider.IsErrorOccured = true;
-                GARNOTIXDataProvider.Errorcode = 101;
+                GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                 GARNOTIXLog.WriteErrorLog(ex);
             }
             return isConnectedtoGARNOTIX;

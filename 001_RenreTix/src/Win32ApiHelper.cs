@@ -428,7 +428,7 @@ namespace RenreTix
                 // Raw 9100 is the port number the ".9100" suffix in the Bonjour port name refers
                 // to; changing it here without also changing that name leaves the name and the
                 // port out of step.
-                printerPort["PortNumber"] = 9100;
+                printerPort["PortNumber"] = Constants.PortNumber;
                 // In Win32_TCPIPPrinterPort, Protocol 1 means RAW and 2 means LPR; RAW is what
                 // sends jobs straight to port 9100.
                 printerPort["Protocol"] = 1;
@@ -557,7 +557,7 @@ namespace RenreTix
                 // by a manual IP, and it has no pause after Put.
                 printerPort["HostAddress"] = GARNOTIXDataProvider.PrinterPortName + Constants.LocalString;
                 printerPort[Constants.Name] = "IP_" + GARNOTIXDataProvider.PrinterPortName + ".local.9100";
-                printerPort["PortNumber"] = 9100;
+                printerPort["PortNumber"] = Constants.PortNumber;
                 printerPort["Protocol"] = 1;
                 printerPort["SNMPCommunity"] = "public";
                 printerPort["SNMPEnabled"] = false;

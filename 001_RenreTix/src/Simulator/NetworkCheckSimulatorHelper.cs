@@ -55,7 +55,7 @@ namespace RenreTix.Simulator
             }
             GARNOTIXDataProvider.IsErrorOccured = true;
             // 101 is the code set when the simulated connection is down.
-            GARNOTIXDataProvider.Errorcode = 101;
+            GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
             return false;
         }
 
