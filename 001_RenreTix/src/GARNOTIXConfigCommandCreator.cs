@@ -130,7 +130,7 @@ namespace RenreTix
 
 
                 // Fixed packet header 0x421B, parsed the same way as the command codes.
-                var header = "0x421B".StartsWith("0x") ? Int16.Parse("0x421B".Substring(2), NumberStyles.HexNumber) : Int16.Parse("0x421B", NumberStyles.HexNumber);
+                var header = Constants.BPSHeaderId.StartsWith("0x") ? Int16.Parse(Constants.BPSHeaderId.Substring(2), NumberStyles.HexNumber) : Int16.Parse(Constants.BPSHeaderId, NumberStyles.HexNumber);
                 _request.Add(header);
                 _request.Add(TotalLengthExcludesHeader);
                 // ParseRequest always reads index 2. A null command therefore ends in the catch,

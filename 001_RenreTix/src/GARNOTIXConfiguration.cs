@@ -224,7 +224,7 @@ namespace RenreTix
 
                         // Frames must start with bytes 27 and 66. A frame of the right length that
                         // starts otherwise is cleared below, and polling goes on.
-                        if (response[0] == 27 && response[1] == 66)
+                        if (response[0] == Constants.HeaderFirstPart && response[1] == Constants.HeaderSecondPart)
                         {
 
                             if (errorCode == command)

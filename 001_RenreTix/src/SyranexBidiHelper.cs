@@ -194,7 +194,7 @@ namespace RenreTix
             IBidiRequest iBidiRequest = Activator.CreateInstance(_typeBidiRequest) as IBidiRequest;
 
             // Bind printer object to bidi object
-            iBidiSpl.BindDevice(printerName, 2);
+            iBidiSpl.BindDevice(printerName, BidiSplConstants.BIDI_ACCESS_USER);
 
             // send the command to the printer
             SendCommand(command, null, iBidiSpl, iBidiRequest);
@@ -211,7 +211,7 @@ namespace RenreTix
             IBidiRequest iBidiRequest = Activator.CreateInstance(_typeBidiRequest) as IBidiRequest;
 
             // Bind printer object to bidi object
-            iBidiSpl.BindDevice(printerName, 2);
+            iBidiSpl.BindDevice(printerName, BidiSplConstants.BIDI_ACCESS_USER);
 
             // send the command to the printer
             SendCommand(command, dataToWrite, iBidiSpl, iBidiRequest);
@@ -248,7 +248,7 @@ namespace RenreTix
             IBidiRequest iBidiRequest = Activator.CreateInstance(_typeBidiRequest) as IBidiRequest;
 
             // Bind printer object to bidi object
-            iBidiSpl.BindDevice(printerName, 2);
+            iBidiSpl.BindDevice(printerName, BidiSplConstants.BIDI_ACCESS_USER);
 
             // send the command to the printer
             SendCommand(command, dataToWrite, iBidiSpl, iBidiRequest);
@@ -285,7 +285,7 @@ namespace RenreTix
             IBidiRequest iBidiRequest = Activator.CreateInstance(_typeBidiRequest) as IBidiRequest;
 
             // Bind printer object to bidi object
-            iBidiSpl.BindDevice(printerName, 2);
+            iBidiSpl.BindDevice(printerName, BidiSplConstants.BIDI_ACCESS_USER);
 
             // send the command to the printer
             SendCommand(command, dataToWrite, iBidiSpl, iBidiRequest);
