@@ -88,7 +88,6 @@ namespace RenreTix
                         if (firstResponse.Length == 0 || parsedResponse.Count == 0)
                         {
                            
-                            firstResponse = new byte[0];
                             firstResponse = RecieveFirstResponse(command, true, data, delayTime);
                             if (firstResponse != null && firstResponse.Length!=0)
                             {

@@ -45,8 +45,7 @@ namespace RenreTix
             //Environment.SystemDirectory returns Windows/System32 in 64bit.
             if (Environment.Is64BitOperatingSystem)
             {
-                string sysDir64 = Environment.SystemDirectory;
-                 sysDir = sysDir64;
+                 sysDir = Environment.SystemDirectory;
             }
             else
             {

@@ -225,9 +225,8 @@ namespace RenreTix
             view.Execute();
 
             WindowsInstaller.Record record = view.Fetch();
-            var productVersion = record[2];
 
-            return productVersion;
+            return record[2];
         }
 
         [DllImport("wininet", CharSet = CharSet.Auto)]

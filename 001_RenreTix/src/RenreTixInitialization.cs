@@ -95,8 +95,7 @@ namespace RenreTix
         //IsWow64ProcessHelper method to verify if the operating system is running in 64 bit mode or not
         public static void IsWow64Process1()
         {
-            bool isWow64 = false;
-            isWow64 = Environment.Is64BitOperatingSystem;
+            bool isWow64 = Environment.Is64BitOperatingSystem;
             GARNOTIXLog.WriteLogMsg("Is64BitOperatingSystem: " + isWow64);
             // Also selects which Bonjour installer is used later, based on the OS bitness.
             GlobalSettingsProvider.CurentWindowsOSType = isWow64 ?Constants.Win64 : Constants.Win32;
