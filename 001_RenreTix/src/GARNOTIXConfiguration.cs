@@ -201,7 +201,7 @@ namespace RenreTix
                     // shorter or longer reads are dropped and polling continues.
                     if ((response != null) && (response.Length == bpsSatus))
                     {
-                        string errorCode;
+                        string echoedCommand;
                         // Builds the command code echoed in bytes 6 (low) and 7 (high) as hex
                         // text, so it can be compared with the command string.
                         // BitConverter.ToString of one byte gives two upper-case hex digits, so
@@ -209,16 +209,16 @@ namespace RenreTix
                         // only byte 6 is used, padded in front.
                         if(response[7] == 0)
                         {
-                            errorCode = Constants.ZeroX + Constants.ZeroZero + BitConverter.ToString(response, 6, 1).Replace(Constants.Hyphen, string.Empty);
+                            echoedCommand = Constants.ZeroX + Constants.ZeroZero + BitConverter.ToString(response, 6, 1).Replace(Constants.Hyphen, string.Empty);
                         }
                         else if(response[6] == 0 && command != "0x1000" && command != "0x1800")
                         {
-                            errorCode = Constants.ZeroX + Constants.ZeroZero + BitConverter.ToString(response, 7, 1).Replace(Constants.Hyphen, string.Empty);
+                            echoedCommand = Constants.ZeroX + Constants.ZeroZero + BitConverter.ToString(response, 7, 1).Replace(Constants.Hyphen, string.Empty);
                         }
                         else
                         {
-                            errorCode = Constants.ZeroX + BitConverter.ToString(response, 7, 1).Replace(Constants.Hyphen, string.Empty);
-                            errorCode += BitConverter.ToString(response, 6, 1).Replace(Constants.Hyphen, string.Empty);
+                            echoedCommand = Constants.ZeroX + BitConverter.ToString(response, 7, 1).Replace(Constants.Hyphen, string.Empty);
+                            echoedCommand += BitConverter.ToString(response, 6, 1).Replace(Constants.Hyphen, string.Empty);
                         }
 
                         // Frames must start with bytes 27 and 66. A frame of the right length that
@@ -226,7 +226,7 @@ namespace RenreTix
                         if (response[0] == Constants.HeaderFirstPart && response[1] == Constants.HeaderSecondPart)
                         {
 
-                            if (errorCode == command)
+                            if (echoedCommand == command)
                         {
                                 GARNOTIXDataProvider.IsErrorOccured = false;
                                 var span = endTime.Subtract(DateTime.Now);
@@ -245,10 +245,10 @@ namespace RenreTix
                                 // If the shortened form did not match, the code is compared again
                                 // in its full high-then-low form. This lets a reply still match a
                                 // command written with all four digits.
-                                errorCode = Constants.ZeroX + BitConverter.ToString(response, 7, 1).Replace(Constants.Hyphen, string.Empty);
-                                errorCode += BitConverter.ToString(response, 6, 1).Replace(Constants.Hyphen, string.Empty);
+                                echoedCommand = Constants.ZeroX + BitConverter.ToString(response, 7, 1).Replace(Constants.Hyphen, string.Empty);
+                                echoedCommand += BitConverter.ToString(response, 6, 1).Replace(Constants.Hyphen, string.Empty);
 
-                                if (errorCode == command)
+                                if (echoedCommand == command)
                                 {
                                     GARNOTIXDataProvider.IsErrorOccured = false;
                                     var span = endTime.Subtract(DateTime.Now);

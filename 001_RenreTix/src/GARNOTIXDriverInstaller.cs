@@ -39,7 +39,7 @@ namespace RenreTix
             // A unique temp name in the system folder lets the new drvData.ini be copied there
             // first. It then replaces the existing file.
             Guid guid = Guid.NewGuid();
-            string oldDrvDataFile = guid + ".ini";
+            string tempDrvDataFile = guid + ".ini";
             string sysDir;
 
             //Environment.SystemDirectory returns Windows/System32 in 64bit.
@@ -130,11 +130,11 @@ namespace RenreTix
                     GARNOTIXLog.WriteLogMsg("Made old drvdata.ini writable.");
                 }
 
-                var tempOldDrvDataPath = sysDir + @"\" + oldDrvDataFile;
+                var tempDrvDataPath = sysDir + @"\" + tempDrvDataFile;
                 // Two-step copy: the new file goes to the temp name first, then overwrites the
                 // existing drvData.ini.
-                File.Copy(newDrvDataPath, tempOldDrvDataPath, true);
-                File.Copy(tempOldDrvDataPath, oldDrvDataPath, true);
+                File.Copy(newDrvDataPath, tempDrvDataPath, true);
+                File.Copy(tempDrvDataPath, oldDrvDataPath, true);
                 GARNOTIXLog.WriteLogMsg("drvData.ini was successfully copied from \"" + oldDrvDataPath + "\" to \"" + newDrvDataPath + "\"");
             }
             catch (Exception ex)
@@ -147,7 +147,7 @@ namespace RenreTix
                 try
                 {
                     // The temp copy is removed whether the copy succeeded or not.
-                    File.Delete(sysDir + @"\" + oldDrvDataFile);
+                    File.Delete(sysDir + @"\" + tempDrvDataFile);
                 }
                 catch (Exception ex)
                 {

@@ -98,11 +98,11 @@ namespace RenreTix
             {
                 var networkToConnectTo = GetNetworkAddress(GARNOTIXDataProvider.BPSIpAddress,
                     GARNOTIXDataProvider.GARNOTIXSubnetMask);
-                foreach (var netWorkiterator in NetworkInterface.GetAllNetworkInterfaces()
+                foreach (var networkInterface in NetworkInterface.GetAllNetworkInterfaces()
                     .Where(ni => ni.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 || ni.NetworkInterfaceType == NetworkInterfaceType.Ethernet))
                 {
-                    Console.WriteLine(netWorkiterator.Name);
-                    foreach (var networkIPAddress in netWorkiterator.GetIPProperties()
+                    Console.WriteLine(networkInterface.Name);
+                    foreach (var networkIPAddress in networkInterface.GetIPProperties()
                         .UnicastAddresses.Where(ip => ip.Address.AddressFamily == AddressFamily.InterNetwork)
                         .Select(ip => GetNetworkAddress(ip.Address, ip.IPv4Mask)))
                     {
@@ -125,12 +125,12 @@ namespace RenreTix
         }
 
         /// <summary>
-        /// ANDs the address with the mask byte by byte, which gives the network address despite the
-        /// local variable's name. It returns null when subnetMask is null.
+        /// ANDs the address with the mask byte by byte, which gives the network address. It returns
+        /// null when subnetMask is null.
         /// </summary>
         public IPAddress GetNetworkAddress(IPAddress ipAddress, IPAddress subnetMask)
         {
-            byte[] broadcastAddress = null;
+            byte[] networkAddress = null;
             if ((subnetMask != null) && (!Equals(subnetMask, IPAddress.Parse(Constants.ZeroIPAddress))))
             {
                 GARNOTIXLog.WriteLogMsg("GetNetworkAddress:IPAddress=" + ipAddress);
@@ -145,17 +145,17 @@ namespace RenreTix
                     {
                         GARNOTIXLog.WriteLogMsg("Lengths of IP address and subnet mask do not match.");
                     }
-                    broadcastAddress = new byte[ipAdressBytes.Length];
+                    networkAddress = new byte[ipAdressBytes.Length];
                     // The loop runs for the length of the IP address, so a shorter mask array
                     // throws IndexOutOfRangeException after the length mismatch is logged.
-                    for (var i = 0; i < broadcastAddress.Length; i++)
+                    for (var i = 0; i < networkAddress.Length; i++)
                     {
-                        broadcastAddress[i] = (byte)(ipAdressBytes[i] & (subnetMaskBytes[i]));
+                        networkAddress[i] = (byte)(ipAdressBytes[i] & (subnetMaskBytes[i]));
                     }
                 }
-                GARNOTIXLog.WriteLogMsg("GetNetworkAddress:BroadcastAddress=" + broadcastAddress);
+                GARNOTIXLog.WriteLogMsg("GetNetworkAddress:BroadcastAddress=" + networkAddress);
             }
-            return broadcastAddress == null ? null : new IPAddress(broadcastAddress);
+            return networkAddress == null ? null : new IPAddress(networkAddress);
         }
 
         private static bool CheckStaticOrDHCP()
