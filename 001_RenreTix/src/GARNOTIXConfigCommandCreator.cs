@@ -209,7 +209,7 @@ namespace RenreTix
         /// </summary>
         private byte[] ParseRequest(ArrayList data, byte[] fileData)
         {
-            byte[] bleData = new byte[] { };
+            byte[] packet = new byte[] { };
             try
             {
                 if (_request != null)
@@ -250,8 +250,8 @@ namespace RenreTix
                             {
                                 // The text after the 4-character prefix is a decimal value.
                                 // Convert.ToByte throws for anything outside 0–255.
-                                var hexvalue = Int16.Parse(str.Remove(0, 4), CultureInfo.InvariantCulture);
-                                request.Add(Convert.ToByte(hexvalue));
+                                var byteValue = Int16.Parse(str.Remove(0, 4), CultureInfo.InvariantCulture);
+                                request.Add(Convert.ToByte(byteValue));
                             }
                             else if (str.EndsWith(Constants.ASCIIFor241))
                             {
@@ -269,8 +269,8 @@ namespace RenreTix
                             {
                                 // The text after the 8-character prefix is a decimal int, written
                                 // as 4 bytes.
-                                var hexvalue = int.Parse(str.Remove(0, 8), CultureInfo.InvariantCulture);
-                                request.AddRange(BitConverter.GetBytes(hexvalue));
+                                var fileSize = int.Parse(str.Remove(0, 8), CultureInfo.InvariantCulture);
+                                request.AddRange(BitConverter.GetBytes(fileSize));
                             }
                             else if (str.Contains(Constants.PrivateMode))
                             {
@@ -293,8 +293,8 @@ namespace RenreTix
                         request.AddRange(fileData);
                     }
 
-                    bleData = new byte[request.Count];
-                    request.CopyTo(bleData);
+                    packet = new byte[request.Count];
+                    request.CopyTo(packet);
 
                     // Every packet is logged in hex for tracing.
                     var requestString = new StringBuilder();
@@ -311,7 +311,7 @@ namespace RenreTix
             {
                 GARNOTIXLog.WriteErrorLog(ex);
             }
-            return bleData;
+            return packet;
         }
     }
 }

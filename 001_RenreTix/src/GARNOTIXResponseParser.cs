@@ -209,13 +209,13 @@ namespace RenreTix
             {
                 // Only the first byte is checked. Exactly 1 means enabled. An empty reply throws
                 // an IndexOutOfRangeException.
-                var StrState = response.Take(1).ToArray()[0];
-                GARNOTIXDataProvider.IsBNCBTEnabled = StrState == 1;
+                var state = response.Take(1).ToArray()[0];
+                GARNOTIXDataProvider.IsBNCBTEnabled = state == 1;
                 _parsedResponse.Add(GARNOTIXDataProvider.IsBNCBTEnabled);
 
                 GARNOTIXLog.WriteLogMsg("ParseGetBluetoothStateCommandResponse() Starts");
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
-                GARNOTIXLog.WriteLogMsg("Response for State:" + StrState);
+                GARNOTIXLog.WriteLogMsg("Response for State:" + state);
                 GARNOTIXLog.WriteLogMsg("isBNCBTEnabled=" + GARNOTIXDataProvider.IsBNCBTEnabled);
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
                 GARNOTIXLog.WriteLogMsg("ParseGetBluetoothStateCommandResponse() Ends");
@@ -231,13 +231,13 @@ namespace RenreTix
         {
             try
             {
-                var StrState = response.Take(1).ToArray()[0];
-                GARNOTIXDataProvider.IsGARNOTIXWiFiDirectEnabled = StrState == 1;
+                var state = response.Take(1).ToArray()[0];
+                GARNOTIXDataProvider.IsGARNOTIXWiFiDirectEnabled = state == 1;
                 _parsedResponse.Add(GARNOTIXDataProvider.IsGARNOTIXWiFiDirectEnabled);
 
                 GARNOTIXLog.WriteLogMsg("ParseGetWiFiDirectStateCommandResponse() Starts");
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
-                GARNOTIXLog.WriteLogMsg("Response for State:" + StrState);
+                GARNOTIXLog.WriteLogMsg("Response for State:" + state);
                 GARNOTIXLog.WriteLogMsg("IsGARNOTIXWiFiDirectEnabled=" + GARNOTIXDataProvider.IsGARNOTIXWiFiDirectEnabled);
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
                 GARNOTIXLog.WriteLogMsg("ParseGetWiFiDirectStateCommandResponse() Ends");
@@ -253,13 +253,13 @@ namespace RenreTix
         {
             try
             {
-                var strStatus = response.Take(1).ToArray()[0];
-                GARNOTIXDataProvider.IsGARNOTIXEthernetEnabled = strStatus == 1;
+                var state = response.Take(1).ToArray()[0];
+                GARNOTIXDataProvider.IsGARNOTIXEthernetEnabled = state == 1;
                 _parsedResponse.Add(GARNOTIXDataProvider.IsGARNOTIXEthernetEnabled);
 
                 GARNOTIXLog.WriteLogMsg("ParseGetEthStatusCommandResponse() Starts");
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
-                GARNOTIXLog.WriteLogMsg("Response for State:" + strStatus);
+                GARNOTIXLog.WriteLogMsg("Response for State:" + state);
                 GARNOTIXLog.WriteLogMsg("isGARNOTIXEthernetEnabled=" + GARNOTIXDataProvider.IsGARNOTIXEthernetEnabled);
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
                 GARNOTIXLog.WriteLogMsg("ParseGetEthStatusCommandResponse() Ends");
@@ -486,13 +486,13 @@ namespace RenreTix
         {
             try
             {
-                var strMode = response.Take(1).ToArray()[0];
-                GARNOTIXDataProvider.IsGARNOTIXWiFiEnabled = strMode == 1;
+                var state = response.Take(1).ToArray()[0];
+                GARNOTIXDataProvider.IsGARNOTIXWiFiEnabled = state == 1;
                 _parsedResponse.Add(GARNOTIXDataProvider.IsGARNOTIXWiFiEnabled);
 
                 GARNOTIXLog.WriteLogMsg("ParseGetWiFiStatusCommandResponse() Starts");
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
-                GARNOTIXLog.WriteLogMsg("Response for State: " + strMode);
+                GARNOTIXLog.WriteLogMsg("Response for State: " + state);
                 GARNOTIXLog.WriteLogMsg("IsGARNOTIXWiFiEnabled = " + GARNOTIXDataProvider.IsGARNOTIXWiFiEnabled);
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
                 GARNOTIXLog.WriteLogMsg("ParseGetWiFiStatusCommandResponse() Ends");
@@ -542,13 +542,13 @@ namespace RenreTix
         {
             try
             {
-                var strMode = response.Take(1).ToArray()[0];
-                GARNOTIXDataProvider.IsGARNOTIXCableConnected = strMode == 1;
+                var state = response.Take(1).ToArray()[0];
+                GARNOTIXDataProvider.IsGARNOTIXCableConnected = state == 1;
                 _parsedResponse.Add(GARNOTIXDataProvider.IsGARNOTIXCableConnected);
 
                 GARNOTIXLog.WriteLogMsg("ParseGetEthCableStatusCommandResponse() Starts");
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
-                GARNOTIXLog.WriteLogMsg("Response for State: " + strMode);
+                GARNOTIXLog.WriteLogMsg("Response for State: " + state);
                 GARNOTIXLog.WriteLogMsg("IsGARNOTIXCableConnected = " + GARNOTIXDataProvider.IsGARNOTIXCableConnected);
                 GARNOTIXLog.WriteLogMsg("*****************************************************************************************");
                 GARNOTIXLog.WriteLogMsg("ParseGetEthCableStatusCommandResponse() Ends");

@@ -167,19 +167,19 @@ namespace RenreTix
                 // trailing header is dropped.
                 while (inData.Count > 4)
                 {
-                    var v = new byte[4];
-                    inData.CopyTo(0, v, 0, 4);
+                    var lengthBytes = new byte[4];
+                    inData.CopyTo(0, lengthBytes, 0, 4);
                     inData.RemoveRange(0, 4);
-                    var cnt = BitConverter.ToInt32(v, 0);
+                    var payloadLength = BitConverter.ToInt32(lengthBytes, 0);
 
                     // A negative or too-long length means the rest cannot be parsed, so the
                     // payloads read so far are returned.
-                    if (cnt < 0 || cnt > inData.Count)
+                    if (payloadLength < 0 || payloadLength > inData.Count)
                         break;
 
-                    var payload = new byte[cnt];
-                    inData.CopyTo(0, payload, 0, cnt);
-                    inData.RemoveRange(0, cnt);
+                    var payload = new byte[payloadLength];
+                    inData.CopyTo(0, payload, 0, payloadLength);
+                    inData.RemoveRange(0, payloadLength);
                     retVal.Add(payload);
                 }
             }

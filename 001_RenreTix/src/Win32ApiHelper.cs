@@ -230,9 +230,9 @@ namespace RenreTix
                 {
                     var selectedPrinters = collection.Cast<ManagementObject>()
                         .Where(printer => printer != null)
-                        .Select(printer => new {printer, str = printer[Constants.Name].ToString().ToLower()})
-                        .Where(a => a.str.Equals(printerName.ToLower()))
-                        .Select(a => a.printer);
+                        .Select(printer => new {printer, name = printer[Constants.Name].ToString().ToLower()})
+                        .Where(entry => entry.name.Equals(printerName.ToLower()))
+                        .Select(entry => entry.printer);
 
                     foreach (var printer in selectedPrinters)
                     {
