@@ -23,7 +23,7 @@ namespace RenreTix
         private readonly ReadConfigXMLDataHelper _readXMLDataHelper;
 
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "IsWow64Process")]
-        public static extern bool IsWow64Process(System.IntPtr hProcess, out bool lpSystemInfo);
+        public static extern bool IsWow64Process(System.IntPtr hProcess, out bool wow64Process);
 
         public static GARNOTIXDataProvider GarnotixDataProvider;
         public string FontLocation = string.Empty;
@@ -36,8 +36,8 @@ namespace RenreTix
             GARNOTIXLog.WriteLogMsg("SW _Version = " + Application.ProductVersion);
             _globalSettingsProvider = new GlobalSettingsProvider();
             _readXMLDataHelper = new ReadConfigXMLDataHelper();
-            // Must run before GetCurrentWindowsOS. That method goes through IsWow64Process1 and
-            // writes to the static GlobalSettingsProvider.
+            // Must run before GetCurrentWindowsOS. That method goes through SetCurrentWindowsOSType
+            // and writes to the static GlobalSettingsProvider.
             _globalSettingsProvider = _readXMLDataHelper.WriteGlobalSettingsProvider(_globalSettingsProvider);
             Constants.GetUSBFlowScreenslist();
 
@@ -92,13 +92,13 @@ namespace RenreTix
         }
 
 
-        //IsWow64ProcessHelper method to verify if the operating system is running in 64 bit mode or not
-        public static void IsWow64Process1()
+        //SetCurrentWindowsOSType method to verify if the operating system is running in 64 bit mode or not
+        public static void SetCurrentWindowsOSType()
         {
-            bool isWow64 = Environment.Is64BitOperatingSystem;
-            GARNOTIXLog.WriteLogMsg("Is64BitOperatingSystem: " + isWow64);
+            bool is64BitOperatingSystem = Environment.Is64BitOperatingSystem;
+            GARNOTIXLog.WriteLogMsg("Is64BitOperatingSystem: " + is64BitOperatingSystem);
             // Also selects which Bonjour installer is used later, based on the OS bitness.
-            GlobalSettingsProvider.CurentWindowsOSType = isWow64 ?Constants.Win64 : Constants.Win32;
+            GlobalSettingsProvider.CurentWindowsOSType = is64BitOperatingSystem ?Constants.Win64 : Constants.Win32;
             if (GlobalSettingsProvider.CurentWindowsOSType == Constants.Win32)
             {
                 Constants.BonjourSetupFile = @"\BonjourMSIs\Bonjour.msi";
@@ -165,7 +165,7 @@ namespace RenreTix
                 GARNOTIXLog.WriteLogMsg("GetCurrentWindowsOS(): Current OS= " + osInfo.VersionString);
             }
 
-            IsWow64Process1();
+            SetCurrentWindowsOSType();
             return sOS;
         }
 
