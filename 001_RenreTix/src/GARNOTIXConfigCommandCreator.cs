@@ -137,8 +137,8 @@ namespace RenreTix
                 // and the method returns an empty array.
                 if (command != null)
                 {
-                    var comCommand = command.StartsWith("0x") ? Int16.Parse(command.Substring(2), NumberStyles.HexNumber) : Int16.Parse(command, NumberStyles.HexNumber);
-                    _request.Add(comCommand);
+                    var commandCode = command.StartsWith("0x") ? Int16.Parse(command.Substring(2), NumberStyles.HexNumber) : Int16.Parse(command, NumberStyles.HexNumber);
+                    _request.Add(commandCode);
                 }
                 parseRequest = ParseRequest(data, dataLoaded);
             }

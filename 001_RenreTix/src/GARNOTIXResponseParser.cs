@@ -620,11 +620,11 @@ namespace RenreTix
         /// </summary>
         private static void FilterDataFWVersionNotSupportedEnterPrise(string[] formatedList, Dictionary<Dictionary<string, string>, int> tempData)
         {
-            for (int g = 0; g <= GARNOTIXDataProvider.WiFiListCount - 1; g++)
+            for (int network = 0; network <= GARNOTIXDataProvider.WiFiListCount - 1; network++)
             {
                 var dataDict = new Dictionary<string, string>();
-                for (int h = 0; h < Constants.PerNetworkListCount; h++)
-                { dataDict.Add(Constants.WiFiList[h], g > 0 ? formatedList[(g * (Constants.PerNetworkListCount)) + h] : formatedList[h]); }
+                for (int field = 0; field < Constants.PerNetworkListCount; field++)
+                { dataDict.Add(Constants.WiFiList[field], network > 0 ? formatedList[(network * (Constants.PerNetworkListCount)) + field] : formatedList[field]); }
 
                 foreach (KeyValuePair<string, string> entry in dataDict) { GARNOTIXLog.WriteLogMsg(entry.Key + "=" + entry.Value); }
 
@@ -670,11 +670,11 @@ namespace RenreTix
         /// </summary>
         private static void FilterDataFWVersionSupportedEnterPrise(string[] formatedList, Dictionary<Dictionary<string, string>, int> tempData)
         {
-            for (int g = 0; g <= GARNOTIXDataProvider.WiFiListCount - 1; g++)
+            for (int network = 0; network <= GARNOTIXDataProvider.WiFiListCount - 1; network++)
             {
                 var dataDict = new Dictionary<string, string>();
-                for (int h = 0; h < Constants.PerNetworkListCount; h++)
-                { dataDict.Add(Constants.WiFiList[h], g > 0 ? formatedList[(g * (Constants.PerNetworkListCount)) + h] : formatedList[h]); }
+                for (int field = 0; field < Constants.PerNetworkListCount; field++)
+                { dataDict.Add(Constants.WiFiList[field], network > 0 ? formatedList[(network * (Constants.PerNetworkListCount)) + field] : formatedList[field]); }
 
                 foreach (KeyValuePair<string, string> entry in dataDict) { GARNOTIXLog.WriteLogMsg(entry.Key + "=" + entry.Value); }
 
