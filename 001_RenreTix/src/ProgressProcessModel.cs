@@ -814,7 +814,7 @@ namespace RenreTix
                     if (!_isGotResponseSuccessfully)
                     {
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 101;
+                        GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                     }
 
                 }
@@ -847,7 +847,7 @@ namespace RenreTix
                     if (!_isGotResponseSuccessfully)
                     {
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 101;
+                        GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                     }
 
                 }
@@ -879,7 +879,7 @@ namespace RenreTix
                     if (!_isGotResponseSuccessfully)
                     {
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 101;
+                        GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                     }
 
                 }
@@ -919,7 +919,7 @@ namespace RenreTix
                     if (!_isGotResponseSuccessfully)
                     {
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 101;
+                        GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                     }
 
                 }
@@ -954,7 +954,7 @@ namespace RenreTix
                     if (!_isGotResponseSuccessfully)
                     {
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 101;
+                        GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                     }
 
                 }
@@ -986,7 +986,7 @@ namespace RenreTix
                     if (!_isGotResponseSuccessfully)
                     {
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 101;
+                        GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                     }
 
                 }
@@ -1018,7 +1018,7 @@ namespace RenreTix
                     if (!_isGotResponseSuccessfully)
                     {
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 101;
+                        GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                     }
 
                 }
@@ -1050,7 +1050,7 @@ namespace RenreTix
                     if (!_isGotResponseSuccessfully)
                     {
                         GARNOTIXDataProvider.IsErrorOccured = true;
-                        GARNOTIXDataProvider.Errorcode = 101;
+                        GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                     }
 
                 }
@@ -2406,7 +2406,7 @@ namespace RenreTix
                         _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1800", _data, 5, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
@@ -2443,7 +2443,7 @@ namespace RenreTix
                         _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1100", _data, 5, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
@@ -2481,7 +2481,7 @@ namespace RenreTix
 
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
@@ -2929,7 +2929,7 @@ namespace RenreTix
                             _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0033", _data, 5, out _firstResponse, out _parsedResponse);
                             if (!_isGotResponseSuccessfully)
                             {
-                                if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                                if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                                 {
                                     GARNOTIXDataProvider.IsErrorOccured = true;
                                     break;
@@ -2993,7 +2993,7 @@ namespace RenreTix
                         _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1018", _data, 5, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
@@ -3056,7 +3056,7 @@ namespace RenreTix
                         _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1019", _data, 5, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
@@ -3231,11 +3231,11 @@ namespace RenreTix
                         _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x100E", _data, 5, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
-                            else if (_parsedResponse[Constants.Zero].Equals(82) || _parsedResponse[Constants.Zero].Equals(114))
+                            else if (_parsedResponse[Constants.Zero].Equals(Constants.BPSConfigureFailure) || _parsedResponse[Constants.Zero].Equals(114))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = GARNOTIXDataProvider.IsPCConfigInvoked;
                                 CurrentStatus = "Unable_To_Establish_Connection";
@@ -3285,11 +3285,11 @@ namespace RenreTix
                         _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x101A", _data, 5, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
-                            else if (_parsedResponse[Constants.Zero].Equals(82) || _parsedResponse[Constants.Zero].Equals(114))
+                            else if (_parsedResponse[Constants.Zero].Equals(Constants.BPSConfigureFailure) || _parsedResponse[Constants.Zero].Equals(114))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = GARNOTIXDataProvider.IsPCConfigInvoked;
                                 CurrentStatus = "Unable_To_Establish_Connection";
@@ -3325,11 +3325,11 @@ namespace RenreTix
                         _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1015", _data, 5, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
-                            else if (_parsedResponse[Constants.Zero].Equals(82) || _parsedResponse[Constants.Zero].Equals(114))
+                            else if (_parsedResponse[Constants.Zero].Equals(Constants.BPSConfigureFailure) || _parsedResponse[Constants.Zero].Equals(114))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = false;
                                 CurrentStatus = "Unable_To_Establish_Connection";
@@ -3389,7 +3389,7 @@ namespace RenreTix
                     _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1008", _data, 5, out _firstResponse, out _parsedResponse);
                 }
 
-                if (!_isGotResponseSuccessfully && (GARNOTIXDataProvider.Errorcode == 41))
+                if (!_isGotResponseSuccessfully && (GARNOTIXDataProvider.Errorcode == Constants.DHCPNotSupported))
                 {
                     GARNOTIXDataProvider.Errorcode = Constants.Zero;
                     GARNOTIXDataProvider.IsErrorOccured = false;
@@ -3581,7 +3581,7 @@ namespace RenreTix
                         GARNOTIXDataProvider.IsErrorOccured = false;
                         if (!_isGotResponseSuccessfully)
                         {
-                            if ((GARNOTIXDataProvider.Errorcode == 1) || (GARNOTIXDataProvider.Errorcode == 2))
+                            if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                             }
@@ -3642,7 +3642,7 @@ namespace RenreTix
                 {
                     _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse(command, null, 5, out _firstResponse, out _parsedResponse);
 
-                    if (GARNOTIXDataProvider.Errorcode != 1)
+                    if (GARNOTIXDataProvider.Errorcode != Constants.GenericUSBErrorCode)
                     {
                         if ((_firstResponse == null) || (_firstResponse.Length == Constants.Zero) || _parsedResponse[Constants.Zero].Equals(Constants.GARNOTIXNotDetected))
                         {
@@ -4014,7 +4014,7 @@ namespace RenreTix
                         if (!_isGotResponseSuccessfully)
                         {
                             GARNOTIXDataProvider.IsErrorOccured = true;
-                            GARNOTIXDataProvider.Errorcode = 101;
+                            GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                         }
                     }
                 }
@@ -4054,7 +4054,7 @@ namespace RenreTix
                         if (!_isGotResponseSuccessfully)
                         {
                             GARNOTIXDataProvider.IsErrorOccured = true;
-                            GARNOTIXDataProvider.Errorcode = 101;
+                            GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                         }
 
                     }
@@ -4105,7 +4105,7 @@ namespace RenreTix
                         if (!_isGotResponseSuccessfully)
                         {
                             GARNOTIXDataProvider.IsErrorOccured = true;
-                            GARNOTIXDataProvider.Errorcode = 101;
+                            GARNOTIXDataProvider.Errorcode = Constants.ConnectionErrorCode;
                         }
                     }
 
@@ -4222,7 +4222,7 @@ namespace RenreTix
                     _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1802", _data, 5, out _firstResponse, out _parsedResponse);
                 }
 
-                if (!_isGotResponseSuccessfully && (GARNOTIXDataProvider.Errorcode == 41))
+                if (!_isGotResponseSuccessfully && (GARNOTIXDataProvider.Errorcode == Constants.DHCPNotSupported))
                 {
                     CurrentStatus = "Ethernet_ErrorA_Header";
                     _isGotResponseSuccessfully = false;
@@ -4283,7 +4283,7 @@ namespace RenreTix
                 if (_isRequestSendSuccessfully && (_parsedResponse.Count > 0) && !_parsedResponse[Constants.Zero].Equals(Constants.Zero))
                 {
                     GARNOTIXDataProvider.IsErrorOccured = true;
-                    GARNOTIXDataProvider.Errorcode = 2;
+                    GARNOTIXDataProvider.Errorcode = Constants.GenericResponseErrorCode;
                 }
                 return _isGotResponseSuccessfully;
             }
@@ -4317,7 +4317,7 @@ namespace RenreTix
                 if (!_parsedResponse[Constants.Zero].Equals(Constants.Zero))
                 {
                     GARNOTIXDataProvider.IsErrorOccured = true;
-                    GARNOTIXDataProvider.Errorcode = 2;
+                    GARNOTIXDataProvider.Errorcode = Constants.GenericResponseErrorCode;
                 }
                 return _isGotResponseSuccessfully;
             }
