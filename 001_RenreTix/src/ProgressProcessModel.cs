@@ -189,7 +189,7 @@ namespace RenreTix
                     {
                         // Hardware below version 3: the outer zip holds both stage commands
                         // directly, and both are required.
-                        if (GARNOTIXDataProvider.HardwareVersion < 3)
+                        if (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3)
                         {
                             _stage1FileData = null;
                             _stage2FileData = null;
@@ -412,7 +412,7 @@ namespace RenreTix
                         // Packages of version 3 or above are refused on hardware below version 3.
                         if (_currentFWVersionForUpdate >= 3)
                         {
-                            if (GARNOTIXDataProvider.HardwareVersion < 3)
+                            if (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3)
                             {
                                 GARNOTIXDataProvider.IsErrorOccured = true;
                                 CurrentStatus = "Message_InvalidFWFileSeleted";
@@ -1200,7 +1200,7 @@ namespace RenreTix
                         // Hardware version 3 and above already got its version from
                         // firmware_version.txt during the unzip step. Only older hardware reads it
                         // from the image header, which needs _stage1FileData to be non-null.
-                        if (GARNOTIXDataProvider.HardwareVersion < 3)
+                        if (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3)
                         {
                             ReadCurrentFWVersionFromFileData(_stage1FileData);
                         }
@@ -1213,14 +1213,14 @@ namespace RenreTix
 
                     // MAC addresses are read before the upgrade so that they can be written back
                     // afterwards with the set commands further down.
-                    if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFGetEthMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("Ethernet") && (GARNOTIXDataProvider.HardwareVersion < 3))
+                    if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFGetEthMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("Ethernet") && (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3))
                     {
                         CurrentStatus = "Connecting_To_Printer";
                         Thread.Sleep(1000);
                         ProcessGetEthMAC();
                     }
 
-                    if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFGetWiFiMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi") && (GARNOTIXDataProvider.HardwareVersion < 3))
+                    if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFGetWiFiMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi") && (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3))
                     {
                         CurrentStatus = "Connecting_To_Printer";
                         Thread.Sleep(1000);
@@ -1231,18 +1231,18 @@ namespace RenreTix
                     {
                         ProcessStage1FWUpgrade();
                     }
-                    if ((Current >= Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFStage2InitFWStarts"]) && (Current <= Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFStage2UpgradeFWEnds"]) && (GARNOTIXDataProvider.HardwareVersion < 3))
+                    if ((Current >= Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFStage2InitFWStarts"]) && (Current <= Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFStage2UpgradeFWEnds"]) && (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3))
                     {
                         ProcessStage2FWUpgrade();
                     }
 
-                    if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFSetEthMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("Ethernet") && (GARNOTIXDataProvider.HardwareVersion < 3))
+                    if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFSetEthMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("Ethernet") && (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3))
                     {
                         CurrentStatus = "Restoring_Device_Settings";
                         ProcessSetEthMAC();
                     }
 
-                    if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFWiFiMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi") && (GARNOTIXDataProvider.HardwareVersion < 3))
+                    if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFWiFiMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi") && (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3))
                     {
                         CurrentStatus = "Restoring_Device_Settings";
                         ProcessSetWiFiMAC();
@@ -1253,7 +1253,7 @@ namespace RenreTix
                     // and flags an error unless the result code is 0.
                     if (Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFWiFiMAC"])
                     {
-                        if (GARNOTIXDataProvider.HardwareVersion < 3)
+                        if (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3)
                         {
                             CurrentStatus = "GARNOTIX_Card_Restoration_is_Completed";
                             GetBPSReadyAfterFwUpgradeStages(60 * Constants.Second, 60 * Constants.Second);
@@ -1518,7 +1518,7 @@ namespace RenreTix
 
                     if (Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFStage1FWFileTransfer"])
                     {
-                        if (GARNOTIXDataProvider.HardwareVersion < 3)
+                        if (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3)
                         {
                             ProcessFirmwareFileTransfer(_stage1FileData);
                         }
@@ -1538,7 +1538,7 @@ namespace RenreTix
                         isSuccess = ProcessUpgradeFirmware();
                     }
 
-                    if (isSuccess && (Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFStage1UpgradeFW"]) && (GARNOTIXDataProvider.HardwareVersion < 3))
+                    if (isSuccess && (Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFStage1UpgradeFW"]) && (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3))
                     {
                         GetBPSReadyAfterFwUpgradeStages(60 * Constants.Second, 60 * Constants.Second);
                         Thread.Sleep(60 * Constants.Second);
