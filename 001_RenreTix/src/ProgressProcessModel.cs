@@ -1216,14 +1216,14 @@ namespace RenreTix
                     if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFGetEthMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("Ethernet") && (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3))
                     {
                         CurrentStatus = "Connecting_To_Printer";
-                        Thread.Sleep(1000);
+                        Thread.Sleep(Constants.Second);
                         ProcessGetEthMAC();
                     }
 
                     if ((Current == Constants.PCConfigFwUpgradeWFStates["PCConfigFwUpgradeWFGetWiFiMAC"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi") && (GARNOTIXDataProvider.HardwareVersion < Constants.HardwareVersion3))
                     {
                         CurrentStatus = "Connecting_To_Printer";
-                        Thread.Sleep(1000);
+                        Thread.Sleep(Constants.Second);
                         ProcessGetWiFiMAC();
                     }
 
@@ -2260,14 +2260,14 @@ namespace RenreTix
                             ProcessGetBPSInit();
                         }
 
-                        Thread.Sleep(1000 * 11);
+                        Thread.Sleep(Constants.Second * 11);
                     }
 
                     if ((Current == Constants.PCConfigGeneralSettingsWFStates["ProcessGetEthMACForGeneralSettings"]) && GARNOTIXDataProvider.SKUModel.Contains("Ethernet"))
                     {
                         ProcessGetEthMAC();
 
-                        Thread.Sleep(1000);
+                        Thread.Sleep(Constants.Second);
                     }
 
                     if (Current == Constants.PCConfigGeneralSettingsWFStates["ProcessGetPrinterPortNameForPCConfigGeneralSettings"])
@@ -2288,19 +2288,19 @@ namespace RenreTix
                     if ((Current == Constants.PCConfigGeneralSettingsWFStates["ProcessGetWiFiStatusPCConfigForGeneralSettings"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi"))
                     {
                         ProcessGetWiFiStatus();
-                        Thread.Sleep(1000);
+                        Thread.Sleep(Constants.Second);
                     }
 
                     if ((Current == Constants.PCConfigGeneralSettingsWFStates["ProcessGetEthernetStatusPCConfigForGeneralSettings"]) && GARNOTIXDataProvider.SKUModel.Contains("Ethernet"))
                     {
                         ProcessGetEthernetStatus();
-                        Thread.Sleep(1000);
+                        Thread.Sleep(Constants.Second);
                     }
 
                     if ((Current == Constants.PCConfigGeneralSettingsWFStates["ProcessGetWiFiDirectStatusPCConfigForGeneralSettings"]) && GARNOTIXDataProvider.SKUModel.Contains("WiFi") && (CompatibleConfigCommandsModel.IsMethodCompatibleForCurrentVersion("0x1100")))
                     {
                         ProcessGetWiFiDirectStatus();
-                        Thread.Sleep(1000);
+                        Thread.Sleep(Constants.Second);
                     }
 
                     if (Current == Constants.PCConfigGeneralSettingsWFStates["ProcessGetBluetoothStateStatusPCConfigForGeneralSettings"])
