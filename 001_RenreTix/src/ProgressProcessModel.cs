@@ -80,7 +80,7 @@ namespace RenreTix
         /// </summary>
         public ProgressProcessModel(GARNOTIXDataProvider garnotixDataProvider)
         {
-            ProgressValue = 100;
+            ProgressValue = Constants.Progressmaxvalue;
             CurrentStatus = Constants.Started;
             _garnotixDataProvider = garnotixDataProvider;
             _networkChecker = _garnotixDataProvider.NetworkChecker;
@@ -2690,7 +2690,7 @@ namespace RenreTix
                     if (Current == Constants.PCConfigWiFiSettingsWFStates["ProcessGetWiFiSettingsConnectedDetailsWifiSettingsStarts"])
                     {
                         ProcessGetWiFiSettingsConnectedDetails();
-                        Current = 100;
+                        Current = Constants.Progressmaxvalue;
                     }
                 }
                 catch (Exception exception)
