@@ -938,11 +938,9 @@ namespace RenreTix
                 {
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothName:Started");
                     GetWaitingTime("0x0802");
-                    // The getters send no payload. The ArrayList created above is discarded so
-                    // that SendRequest receives null.
+                    // The getters send no payload, so SendRequest receives null.
                     _data = null;
                     SendRequest("0x0802");
                     if (_isRequestSendSuccessfully)
@@ -972,7 +970,6 @@ namespace RenreTix
                 {
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothDiscover:Started");
                     GetWaitingTime("0x0806");
                     _data = null;
@@ -1004,7 +1001,6 @@ namespace RenreTix
                 {
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothEncryption:Started");
                     GetWaitingTime("0x0810");
                     _data = null;
@@ -1036,7 +1032,6 @@ namespace RenreTix
                 {
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothPIN:Started");
                     GetWaitingTime("0x0804");
                     _data = null;
@@ -1135,7 +1130,6 @@ namespace RenreTix
                 {
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     _data = null;
                     GARNOTIXLog.WriteLogMsg("ProcessRestoreFactorySettings:Started");
                     _garnotixDataProvider.GARNOTIXConfiguration.GetWaitingTime("0x0017");
@@ -1562,7 +1556,6 @@ namespace RenreTix
                     CurrentStatus = "Upgrading_Firmware";
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     _data = null;
                     GARNOTIXLog.WriteLogMsg("ProcessUpgradeFirmware:Started");
                     _garnotixDataProvider.GARNOTIXConfiguration.GetWaitingTime("0x0015");
@@ -1725,7 +1718,6 @@ namespace RenreTix
                     CurrentStatus = "Initializing_transfer";
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     _data = null;
                     GARNOTIXLog.WriteLogMsg("ProcessInitFirmwareUpgrade:Started");
                     _garnotixDataProvider.GARNOTIXConfiguration.GetWaitingTime("0x0011");
@@ -1862,7 +1854,6 @@ namespace RenreTix
                 {
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     GARNOTIXLog.WriteLogMsg("ProcessGetWiFidirectSettings:Started");
                     GetWaitingTime("0x1102");
                     _data = null;
@@ -2211,7 +2202,6 @@ namespace RenreTix
             {
                 try
                 {
-                    _data = new ArrayList();
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
                     GARNOTIXLog.WriteLogMsg("ProcessGetDNSServers:Started");
@@ -2336,7 +2326,6 @@ namespace RenreTix
             {
                 try
                 {
-                    _data = new ArrayList();
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
                     GARNOTIXLog.WriteLogMsg("ProcessGetWifiMac:Started");
@@ -2362,7 +2351,6 @@ namespace RenreTix
             {
                 try
                 {
-                    _data = new ArrayList();
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
                     GARNOTIXLog.WriteLogMsg("ProcessGetEthMAC:Started");
@@ -2393,7 +2381,6 @@ namespace RenreTix
             {
                 try
                 {
-                    _data = new ArrayList();
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
                     GARNOTIXLog.WriteLogMsg("ProcessGetEthStatus:Started");
@@ -2430,7 +2417,6 @@ namespace RenreTix
             {
                 try
                 {
-                    _data = new ArrayList();
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
                     GARNOTIXLog.WriteLogMsg("ProcessGetWiFiDirectStatus:Started");
@@ -2467,7 +2453,6 @@ namespace RenreTix
             {
                 try
                 {
-                    _data = new ArrayList();
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
                     GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothStateStatus:Started");
@@ -3313,7 +3298,6 @@ namespace RenreTix
             {
                 try
                 {
-                    _data = new ArrayList();
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
                     GARNOTIXLog.WriteLogMsg("ProcessGetWiFiSettingsConnectedDetails:Started");
@@ -4451,7 +4435,6 @@ namespace RenreTix
                 {
                     _isGotResponseSuccessfully = false;
                     _isRequestSendSuccessfully = false;
-                    _data = new ArrayList();
                     GARNOTIXLog.WriteLogMsg("ProcessGetWifIStatus:Started");
                     _garnotixDataProvider.GARNOTIXConfiguration.GetWaitingTime("0x1000");
                     _data = null;
