@@ -1277,8 +1277,6 @@ namespace RenreTix
             {
                 try
                 {
-                    DateTime timeReferenceStage = DateTime.Now;
-
                     DateTime endTime = DateTime.Now.AddMilliseconds(delayTime);
                     Thread.Sleep(sleepTime);
 
@@ -1313,9 +1311,6 @@ namespace RenreTix
                             GARNOTIXDataProvider.IsErrorOccured = false;
                             GARNOTIXDataProvider.Errorcode = Constants.Zero;
                         }
-
-                        // This value is never read.
-                        timeReferenceStage = timeReferenceStage.AddSeconds(delayTime);
                     } while (DateTime.Now <= endTime);
                 }
                 catch (Exception exception)
