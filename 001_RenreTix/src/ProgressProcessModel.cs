@@ -459,7 +459,7 @@ namespace RenreTix
                     string majorVersion = majorVersionByte.ToString(CultureInfo.InvariantCulture);
                     string minorVersion = minorVersionByte.ToString(CultureInfo.InvariantCulture);
 
-                    string currentFWVersion = (majorVersion + ".".ToString(CultureInfo.InvariantCulture) + minorVersion);
+                    string currentFWVersion = (majorVersion + "." + minorVersion);
 
                     _currentFWVersionForUpdate = Math.Round(double.Parse(currentFWVersion, CultureInfo.InvariantCulture), 2);
                 }
@@ -544,7 +544,7 @@ namespace RenreTix
                 try
                 {
                     GARNOTIXLog.WriteLogMsg("DeleteFWFolder:Started");
-                    string tempPath = Path.GetTempPath().ToString(CultureInfo.InvariantCulture);
+                    string tempPath = Path.GetTempPath();
                     GARNOTIXLog.WriteLogMsg("Folder Path: " + tempPath);
                     // The temp path ends with a directory separator; remove it
                     tempPath = tempPath.Remove(tempPath.Length - 1, 1);
