@@ -1941,7 +1941,7 @@ namespace RenreTix
                         String feature = GARNOTIXDataProvider.ConfigFeatureSelected;
                         // Defaults to true so that the Wi-Fi step still runs on cards without
                         // command 0x1101, where Wi-Fi Direct cannot be switched off.
-                        bool blnIsDirectSupported = true;
+                        bool isWiFiDirectOff = true;
 
                         switch (feature)
                         {
@@ -1961,9 +1961,9 @@ namespace RenreTix
                                 {
                                     if (CompatibleConfigCommandsModel.IsMethodCompatibleForCurrentVersion("0x1101"))
                                     {
-                                        blnIsDirectSupported = ProcessSetWiFidirectStatus(false);
+                                        isWiFiDirectOff = ProcessSetWiFidirectStatus(false);
                                     }
-                                    if (blnIsDirectSupported)
+                                    if (isWiFiDirectOff)
                                     {
                                         // With Wi-Fi Direct turned off, Wi-Fi is enabled as the
                                         // fallback, unless Ethernet is already the active link.
@@ -1984,9 +1984,9 @@ namespace RenreTix
                                         {
                                             if (CompatibleConfigCommandsModel.IsMethodCompatibleForCurrentVersion("0x1101"))
                                             {
-                                                blnIsDirectSupported = ProcessSetWiFidirectStatus(false);
+                                                isWiFiDirectOff = ProcessSetWiFidirectStatus(false);
                                             }
-                                            if (blnIsDirectSupported)
+                                            if (isWiFiDirectOff)
                                             {
                                                 ProcessSetWiFiStatus(true);
                                             }
@@ -1996,9 +1996,9 @@ namespace RenreTix
                                     {
                                         if (CompatibleConfigCommandsModel.IsMethodCompatibleForCurrentVersion("0x1101"))
                                         {
-                                            blnIsDirectSupported = ProcessSetWiFidirectStatus(false);
+                                            isWiFiDirectOff = ProcessSetWiFidirectStatus(false);
                                         }
-                                        if (blnIsDirectSupported)
+                                        if (isWiFiDirectOff)
                                         {
                                             ProcessSetWiFiStatus(true);
                                         }
