@@ -130,7 +130,7 @@ namespace RenreTix
             private bool _isGotEthernetSettings;
             private bool _isGotWiFiSettings;
             private bool _isGotEthernetCableStatus;
-            private bool _isEthernetConnectionVerified;
+            private bool _isNetworkConnectionVerified;
             private bool _isConnectSsid;
             private bool _isFileTransfered;
             private bool _isConnectionSuccess;
@@ -2856,10 +2856,10 @@ namespace RenreTix
                     // check runs only when the Wi-Fi settings were read.
                     if (_isGotWiFiSettings && (Current > Constants.WiFiDriverWFStates[Constants.CheckNetworkConnectionWiFiStarts]) && (Current <= Constants.WiFiDriverWFStates[Constants.CheckNetworkConnectionWiFiEnds]))
                     {
-                        _isEthernetConnectionVerified = CheckNetworkConnection();
+                        _isNetworkConnectionVerified = CheckNetworkConnection();
                     }
 
-                    if (_isEthernetConnectionVerified && (Current > Constants.WiFiDriverWFStates[Constants.AnalysingIpWiFiStarts]) && (Current <= Constants.WiFiDriverWFStates[Constants.AnalysingIpWiFiEnds]))
+                    if (_isNetworkConnectionVerified && (Current > Constants.WiFiDriverWFStates[Constants.AnalysingIpWiFiStarts]) && (Current <= Constants.WiFiDriverWFStates[Constants.AnalysingIpWiFiEnds]))
                     {
                         AnalysingIp();
                     }
@@ -3814,10 +3814,10 @@ namespace RenreTix
 
                     if ((Current >= Constants.EthernetDriverWFStates[Constants.CheckNetworkConnectionEthernetStarts]) && (Current <= Constants.EthernetDriverWFStates[Constants.CheckNetworkConnectionEthernetEnds]))
                     {
-                        _isEthernetConnectionVerified = CheckNetworkConnection();
+                        _isNetworkConnectionVerified = CheckNetworkConnection();
                     }
 
-                    if (_isEthernetConnectionVerified && (Current > Constants.EthernetDriverWFStates[Constants.AnalysingIpEthernetStarts]) && (Current <= Constants.EthernetDriverWFStates[Constants.AnalysingIpEthernetEnds]))
+                    if (_isNetworkConnectionVerified && (Current > Constants.EthernetDriverWFStates[Constants.AnalysingIpEthernetStarts]) && (Current <= Constants.EthernetDriverWFStates[Constants.AnalysingIpEthernetEnds]))
                     {
                         isConnectionSuccess = true;
                         AnalysingIp();
