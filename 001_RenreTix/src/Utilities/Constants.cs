@@ -114,9 +114,9 @@ namespace RenreTix.Utilities
         public static string Ok = "OK";
 
         /// <summary>
-        /// Cancel
+        /// OkCancel
         /// </summary>
-        public static string Cancel = "OKCancel";
+        public static string OkCancel = "OKCancel";
 
         /// <summary>
         /// YesNo
@@ -140,8 +140,8 @@ namespace RenreTix.Utilities
         public static string InProgressOf = "In Progress {0} of {1}";
 
         /// <summary>
-        /// Ok, Cancel, YesNo, Information and Error are mutable statics, so any code can reassign
-        /// them at run time. Cancel holds "OKCancel", not "Cancel".
+        /// Ok, OkCancel, YesNo, Information and Error are mutable statics, so any code can reassign
+        /// them at run time. OkCancel holds "OKCancel", not "Cancel".
         /// </summary>
         public static string Success = "Success";
 
