@@ -808,7 +808,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetBluetoothName:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0803", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0803", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                     if (!_isGotResponseSuccessfully)
@@ -841,7 +841,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetBluetoothDiscover:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0807", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0807", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                     if (!_isGotResponseSuccessfully)
@@ -873,7 +873,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetBluetoothEncription:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0811", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0811", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                     if (!_isGotResponseSuccessfully)
@@ -913,7 +913,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetBluetoothPIN:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0805", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0805", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                     if (!_isGotResponseSuccessfully)
@@ -946,7 +946,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothName:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0802", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0802", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                     if (!_isGotResponseSuccessfully)
@@ -977,7 +977,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothDiscover:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0806", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0806", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                     if (!_isGotResponseSuccessfully)
@@ -1008,7 +1008,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothEncryption:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0810", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0810", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                     if (!_isGotResponseSuccessfully)
@@ -1039,7 +1039,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothPIN:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0804", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0804", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                     if (!_isGotResponseSuccessfully)
@@ -1138,7 +1138,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessRestoreFactorySettings:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0017", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0017", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -1346,7 +1346,7 @@ namespace RenreTix
                         if (_isRequestSendSuccessfully)
                         {
                             GARNOTIXLog.WriteLogMsg("ProcessSetEthMAC:GetCompleteResponse strted");
-                            _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0022", _data, 5, out _firstResponse, out _parsedResponse);
+                            _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0022", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                             if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                             {
                                 _isGotResponseSuccessfully = false;
@@ -1403,7 +1403,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetWiFiMAC:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0024", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0024", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -1558,7 +1558,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessUpgradeFirmware:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0015", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0015", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero) || (_parsedResponse.Count < 1))
                         {
                             _isGotResponseSuccessfully = false;
@@ -1610,7 +1610,7 @@ namespace RenreTix
                         GARNOTIXLog.WriteLogMsg("ProcessFirmwareFileTRansfer:GetCompleteResponse strted");
                         // _data is not reset here, so the reply is matched against whatever
                         // payload the last command left behind.
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0013", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0013", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -1667,7 +1667,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessFirmwareFileTransferV3X:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0013", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0013", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -1720,7 +1720,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessInitFirmwareUpgrade:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0011", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0011", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -1803,7 +1803,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetWiFidirectSettings:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1103", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1103", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
                     if (!_isGotResponseSuccessfully)
                     {
@@ -1856,7 +1856,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetWiFidirectSettings:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1102", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1102", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
                 }
                 catch (Exception exception)
@@ -2102,7 +2102,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetBluetoothStatus:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0801", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0801", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                 }
@@ -2142,7 +2142,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetWiFidirectStatus:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1101", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1101", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
                 }
                 catch (Exception exception)
@@ -2206,7 +2206,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetDNSServers:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1808", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1808", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -2330,7 +2330,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetWifiMac:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0023", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0023", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         GARNOTIXDataProvider.IsErrorOccured = false;
                     }
                 }
@@ -2355,7 +2355,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetEthStatus:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0021", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0021", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         GARNOTIXDataProvider.IsErrorOccured = false;
                     }
                 }
@@ -2385,7 +2385,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetEthStatus:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1800", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1800", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
@@ -2421,7 +2421,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetWiFiDirectStatus:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1100", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1100", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
@@ -2457,7 +2457,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetBluetoothStateStatus:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0800", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0800", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
 
                         if (!_isGotResponseSuccessfully)
                         {
@@ -2906,7 +2906,7 @@ namespace RenreTix
                         SendRequest("0x0033");
                         if (_isRequestSendSuccessfully)
                         {
-                            _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0033", _data, 5, out _firstResponse, out _parsedResponse);
+                            _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0033", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                             if (!_isGotResponseSuccessfully)
                             {
                                 if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
@@ -2970,7 +2970,7 @@ namespace RenreTix
 
                     if (_isRequestSendSuccessfully)
                     {
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1018", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1018", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
@@ -3033,7 +3033,7 @@ namespace RenreTix
                     SendRequest("0x1019");
                     if (_isRequestSendSuccessfully)
                     {
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1019", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1019", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
@@ -3163,7 +3163,7 @@ namespace RenreTix
                     SendRequest("0x1009");
                     if (_isRequestSendSuccessfully)
                     {
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1009", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1009", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             GARNOTIXDataProvider.IsErrorOccured = true;
@@ -3208,7 +3208,7 @@ namespace RenreTix
 
                     if (_isRequestSendSuccessfully)
                     {
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x100E", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x100E", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
@@ -3262,7 +3262,7 @@ namespace RenreTix
                     SendRequest("0x101A");
                     if (_isRequestSendSuccessfully)
                     {
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x101A", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x101A", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
@@ -3301,7 +3301,7 @@ namespace RenreTix
                     SendRequest("0x1015");
                     if (_isRequestSendSuccessfully)
                     {
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1015", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1015", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             if ((GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode) || (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode))
@@ -3365,7 +3365,7 @@ namespace RenreTix
 
                 if (_isRequestSendSuccessfully)
                 {
-                    _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1008", _data, 5, out _firstResponse, out _parsedResponse);
+                    _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1008", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                 }
 
                 if (!_isGotResponseSuccessfully && (GARNOTIXDataProvider.Errorcode == Constants.DHCPNotSupported))
@@ -3556,7 +3556,7 @@ namespace RenreTix
                     SendRequest("0x0035");
                     if (_isRequestSendSuccessfully)
                     {
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0035", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0035", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         GARNOTIXDataProvider.IsErrorOccured = false;
                         if (!_isGotResponseSuccessfully)
                         {
@@ -3619,7 +3619,7 @@ namespace RenreTix
                 CurrentStatus = Constants.CheckingSyranexNetworkCardType;
                 if (_isRequestSendSuccessfully)
                 {
-                    _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse(command, null, 5, out _firstResponse, out _parsedResponse);
+                    _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse(command, null, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
 
                     if (GARNOTIXDataProvider.Errorcode != Constants.GenericUSBErrorCode)
                     {
@@ -3853,7 +3853,7 @@ namespace RenreTix
                     {
                         GARNOTIXDataProvider.Errorcode = Constants.Zero;
                         GARNOTIXLog.WriteLogMsg("ProcessGetEthernetCableStatus:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x180C", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x180C", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (GARNOTIXDataProvider.Parsedresponse.Count > 1)
                         {
                             _isGotResponseSuccessfully = true;
@@ -3960,7 +3960,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetWiFiStatus:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1001", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1001", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                     }
 
                 }
@@ -3989,7 +3989,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetEthernetStatus:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1801", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1801", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             GARNOTIXDataProvider.IsErrorOccured = true;
@@ -4029,7 +4029,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetEthernetDNSServers:GetCompleteResponse started");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1809", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1809", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             GARNOTIXDataProvider.IsErrorOccured = true;
@@ -4080,7 +4080,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetEthernetSettings:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1803", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1803", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if (!_isGotResponseSuccessfully)
                         {
                             GARNOTIXDataProvider.IsErrorOccured = true;
@@ -4111,7 +4111,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetEthernetDHCP:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1805", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1805", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -4143,7 +4143,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessSetHostName:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0007", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0007", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -4198,7 +4198,7 @@ namespace RenreTix
                 SendRequest("0x1802");
                 if (_isRequestSendSuccessfully)
                 {
-                    _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1802", _data, 5, out _firstResponse, out _parsedResponse);
+                    _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1802", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                 }
 
                 if (!_isGotResponseSuccessfully && (GARNOTIXDataProvider.Errorcode == Constants.DHCPNotSupported))
@@ -4244,7 +4244,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetPrinterPortName:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0036", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0036", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -4280,7 +4280,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetHostName:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0006", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x0006", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -4437,7 +4437,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetWifIStatus:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1000", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x1000", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -4468,7 +4468,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessScanSSID:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x100B", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x100B", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         if ((_firstResponse == null) || (_firstResponse.Length <= Constants.Zero))
                         {
                             _isGotResponseSuccessfully = false;
@@ -4497,7 +4497,7 @@ namespace RenreTix
                     if (_isRequestSendSuccessfully)
                     {
                         GARNOTIXLog.WriteLogMsg("ProcessGetSSIDs:GetCompleteResponse strted");
-                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x100C", _data, 5, out _firstResponse, out _parsedResponse);
+                        _isGotResponseSuccessfully = _garnotixDataProvider.GARNOTIXConfiguration.GetCompleteResponse("0x100C", _data, Constants.DefaultDelayTime, out _firstResponse, out _parsedResponse);
                         // Success also follows from the provider's parsed list holding more than
                         // one entry, even if GetCompleteResponse returned false. An empty raw
                         // reply still overrides this and counts as a failure.
