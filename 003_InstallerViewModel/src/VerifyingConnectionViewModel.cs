@@ -62,15 +62,15 @@ namespace InstallerViewModel
         protected override void DisplayErrorScreen()
         {
             var status = ProgressProcessModel.CurrentStatus;
-            if (GARNOTIXDataProvider.IsErrorOccured && GARNOTIXDataProvider.Errorcode == 101)
+            if (GARNOTIXDataProvider.IsErrorOccured && GARNOTIXDataProvider.Errorcode == Constants.ConnectionErrorCode)
             {
                 _errorViewModel.DisplayConnectionErrorScreen();
             }
-            else if (GARNOTIXDataProvider.IsErrorOccured && GARNOTIXDataProvider.Errorcode == 1)
+            else if (GARNOTIXDataProvider.IsErrorOccured && GARNOTIXDataProvider.Errorcode == Constants.GenericUSBErrorCode)
             {
                 _errorViewModel.DisplayGenericUSBError();
             }
-            else if (GARNOTIXDataProvider.IsErrorOccured && GARNOTIXDataProvider.Errorcode == 2)
+            else if (GARNOTIXDataProvider.IsErrorOccured && GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode)
             {
                 _errorViewModel.DisplayGenericResponseError();
             }

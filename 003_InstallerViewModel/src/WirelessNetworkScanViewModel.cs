@@ -190,10 +190,10 @@ namespace InstallerViewModel
                         // the USB error.
                         switch (GARNOTIXDataProvider.Errorcode)
                         {
-                            case 1:
+                            case Constants.GenericUSBErrorCode:
                                 _errorViewModel.DisplayGenericUSBError();
                                 break;
-                            case 2:
+                            case Constants.GenericResponseErrorCode:
                                 _errorViewModel.DisplayGenericResponseError();
                                 break;
                             default:

@@ -162,7 +162,7 @@ namespace InstallerViewModel
         /// </summary>
         protected virtual void DisplayErrorScreen()
         {
-            if (GARNOTIXDataProvider.Errorcode == 2)
+            if (GARNOTIXDataProvider.Errorcode == Constants.GenericResponseErrorCode)
             {
                 _errorViewModel.DisplayGenericResponseError();
             }
