@@ -245,8 +245,8 @@ namespace InstallerViewModel
                 {
                     foreach (Dictionary<string, string> currentWifiDetails in GARNOTIXDataProvider.WiFiScanList)
                     {
-                        short tempShort;
-                        var objNode = new ArrayList();
+                        short parsedPrivacy;
+                        var rowValues = new ArrayList();
 
                         // A missing "Privacy", "SSID" or "RSSI" key throws and ends parsing; rows
                         // already added stay in GridData.
@@ -254,21 +254,21 @@ namespace InstallerViewModel
                         // A non-numeric privacy becomes 0. Because the constructor uses
                         // Convert.ToUInt16, only values 0 to 32767 pass; a parsed negative such as
                         // "-1" throws there.
-                        if (short.TryParse(privacy, out tempShort))
+                        if (short.TryParse(privacy, out parsedPrivacy))
                         {
-                            objNode.Add(privacy);
+                            rowValues.Add(privacy);
                         }
                         else
                         {
-                            objNode.Add(0);
+                            rowValues.Add(0);
                         }
-                        objNode.Add(currentWifiDetails["SSID"]);
-                        objNode.Add(currentWifiDetails["RSSI"]);
+                        rowValues.Add(currentWifiDetails["SSID"]);
+                        rowValues.Add(currentWifiDetails["RSSI"]);
 
                         // One row is added per scan entry, in list order, so GridData indexes
                         // match WiFiScanList indexes. ChangeTheImagesSelected relies on this.
                         _gridData.Add(
-                                     new NetworkScanListDetails(objNode[0], objNode[1], objNode[2]));
+                                     new NetworkScanListDetails(rowValues[0], rowValues[1], rowValues[2]));
                     }
                 }
                 else
@@ -293,7 +293,7 @@ namespace InstallerViewModel
             {
                 if (GridData.Count != 0)
                 {
-                    short tempShortResult;
+                    short parsedPrivacy;
                     foreach (var networkScanListDetailse in GridData)
                     {
                         //Payload bug fix
@@ -322,7 +322,7 @@ namespace InstallerViewModel
                     GARNOTIXDataProvider.CurrentSelectedWiFiList = (Dictionary<string, string>)GARNOTIXDataProvider.WiFiScanList[index];
                     // True only when Privacy parses to a nonzero short; an empty or non-numeric
                     // value is read as "0" and gives false.
-                    _installerRootViewModel.SelectedWiFiPrivacy = Convert.ToBoolean(Convert.ToInt16(!string.IsNullOrEmpty(GARNOTIXDataProvider.CurrentSelectedWiFiList["Privacy"]) && short.TryParse(GARNOTIXDataProvider.CurrentSelectedWiFiList["Privacy"], out tempShortResult) ? GARNOTIXDataProvider.CurrentSelectedWiFiList["Privacy"] : Constants.Zero.ToString()));
+                    _installerRootViewModel.SelectedWiFiPrivacy = Convert.ToBoolean(Convert.ToInt16(!string.IsNullOrEmpty(GARNOTIXDataProvider.CurrentSelectedWiFiList["Privacy"]) && short.TryParse(GARNOTIXDataProvider.CurrentSelectedWiFiList["Privacy"], out parsedPrivacy) ? GARNOTIXDataProvider.CurrentSelectedWiFiList["Privacy"] : Constants.Zero.ToString()));
                     _installerRootViewModel.SelectedtNetworkType = GARNOTIXDataProvider.CurrentSelectedWiFiList["Network"];
                 }
             }
