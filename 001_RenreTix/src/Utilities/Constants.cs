@@ -141,7 +141,7 @@ namespace RenreTix.Utilities
 
         /// <summary>
         /// Ok, OkCancel, YesNo, Information and Error are mutable statics, so any code can reassign
-        /// them at run time. OkCancel holds "OKCancel", not "Cancel".
+        /// them at run time.
         /// </summary>
         public static string Success = "Success";
 
